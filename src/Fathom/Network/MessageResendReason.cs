@@ -1,0 +1,10 @@
+namespace Fathom.Network
+{
+	/// <summary>
+	/// Delay is zero and therefore the default.
+	/// </summary>
+	internal enum MessageResendReason {
+		Delay,
+		HoleInSequence
+	}
+}

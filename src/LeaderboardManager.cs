@@ -1,0 +1,41 @@
+using UnityEngine;
+
+public class Leaderboardmanager : BaseScreen 
+{
+    int m_iSLIndex = 0;
+    bool[] m_bIsFBLeaderboardLoaded;
+
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () 
+    {
+	
+	}
+
+    public void SetFlags(ref bool[] bIsFBLeaderboardLoaded)
+    {
+        // Keeps the caller's array itself, so flags set on load show up in the caller's copy.
+        m_bIsFBLeaderboardLoaded = bIsFBLeaderboardLoaded;
+    }
+
+    public void LoadLeaderBoard(eRalletecLeaderboardItemType type, UIScrollList sl,int index)
+    {
+        m_iSLIndex = index;
+        sl.ClearList(true);
+        // Placeholder row so the list is not empty while the service answers.
+        GameObject DummyItemC = (GameObject)Instantiate(AssetBundles.LoadResource("menuprefabs/Social/score_loading_indicator"));
+        DummyItemC.transform.GetChild(0).GetComponent<SpriteText>().Text = GetValueText("loading_text");
+        sl.AddItem(DummyItemC);            
+
+         // Only the last requested index is marked when the callback runs; an earlier pending
+         // request would mark the newer index.
+         myfacebook.LoadGarageLeaderboard(sl, type, delegate
+         {                
+                 m_bIsFBLeaderboardLoaded[m_iSLIndex] = true;
+                 return;                
+         });
+    }
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// ZTranslation is zero and therefore the default mode.
+/// </summary>
+public enum RootMotionComputationMode 
+{
+	ZTranslation,
+	XZTranslation,
+	TranslationAndRotation
+}

@@ -1,0 +1,16 @@
+/// <summary>
+/// Values are positional, so inserting a member shifts every later value.
+/// </summary>
+public enum UnconnectedPacketTypes
+{
+	CUSTOM_MESSAGE,
+	UNCONNECTED_GAME_INVITE,
+	UNCONNECTED_GAME_ACCEPTED,
+	UNCONNECTED_GAME_REJECTION,
+	UNCONNECTED_GAME_CANCEL,
+	SERVER_MESSAGE,
+	GLOBAL_MP_CONNECT_DENIED,
+	GLOBAL_MP_CONNECT_ADVANCE,
+	PUNCH_BACK, 
+	UNCONNECTED_ACKNOWLEDGEMENT
+}

@@ -1,0 +1,8 @@
+public enum eConsumableType
+{
+	/// <summary>
+	/// consumable is zero and therefore the default.
+	/// </summary>
+	consumable,
+	nonconsumable
+}

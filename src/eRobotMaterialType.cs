@@ -1,0 +1,7 @@
+public enum eRobotMaterialType {
+	/// <summary>
+	/// SKIN is zero and therefore the default.
+	/// </summary>
+	SKIN,
+	DAMAGE
+}

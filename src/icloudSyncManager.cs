@@ -1,0 +1,10 @@
+using UnityEngine;
+using RGPlugins;
+using RGPlugins.RGCloudShare;
+
+/// <summary>
+/// Adds no members; all behaviour comes from PopupMessageScreen.
+/// </summary>
+public class icloudSyncManager :PopupMessageScreen
+{
+}
