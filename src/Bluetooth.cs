@@ -9,13 +9,6 @@ using System.Collections.Generic;
 using Fathom.Network;
 
 //-------------------------------------------------------------------
-public enum PeerType{
-	CLIENT,
-	HOST,
-	NONE
-};
-
-//-------------------------------------------------------------------
 public enum BTSendType{
 	RELIABLE,
 	UNRELIABLE
@@ -26,11 +19,6 @@ public delegate void customMessageReceivedHandler(string customMessageType, obje
 
 //-------------------------------------------------------------------
 public delegate void GameStateUpdateMessageReceivedHandler(object[] parameters);
-
-//-------------------------------------------------------------------
-public interface iCustomMessageProcessor{
-	void ProcessCustomMessage(string type, object[] parameters);
-};
 
 public class Bluetooth : MonoBehaviour {
 

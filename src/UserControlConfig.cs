@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Newtonsoft.Json;
 using System.IO;
-using RGPlugins;
 
 [CreateAssetMenu(fileName = "UserControlConfig", menuName = "ScriptableObject/UserControlConfig", order = 4)]
 public class UserControlConfig : ScriptableObject

@@ -1,6 +1,4 @@
 using UnityEngine;
-using RGPlugins;
-using RGPlugins.RGCloudShare;
 
 /// <summary>
 /// Adds no members; all behaviour comes from PopupMessageScreen.

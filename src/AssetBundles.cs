@@ -1,0 +1,36 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Loads the game's packaged resources and keeps each loaded one until the bundles are unloaded.
+/// </summary>
+public class AssetBundles
+{
+	private static Dictionary<string, UnityEngine.Object> m_dictLoadedResources = new Dictionary<string, UnityEngine.Object>();
+
+	public static UnityEngine.Object LoadResource(string strPath)
+	{
+		return LoadResource(strPath, null, typeof(UnityEngine.Object));
+	}
+
+	/// <summary>
+	/// A null bundle name looks the resource up in every loaded bundle.
+	/// </summary>
+	public static UnityEngine.Object LoadResource(string strPath, string strBundleName, Type type)
+	{
+		UnityEngine.Object objResource;
+		if (!m_dictLoadedResources.TryGetValue(strPath, out objResource) || objResource == null)
+		{
+			objResource = Resources.Load(strPath, type);
+			m_dictLoadedResources[strPath] = objResource;
+		}
+		return objResource;
+	}
+
+	public static void UnloadAssetBundles()
+	{
+		m_dictLoadedResources.Clear();
+		Resources.UnloadUnusedAssets();
+	}
+}

@@ -1,0 +1,6 @@
+public enum COLOR_PACK_ID
+{
+	PACK_1,
+	PACK_2,
+	PACK_3
+}

@@ -1,0 +1,7 @@
+public enum ISD_PlistValueTypes
+{
+	String,
+	Integer,
+	Boolean,
+	Float
+}

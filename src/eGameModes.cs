@@ -1,0 +1,8 @@
+public enum eGameModes
+{
+	NONE,
+	TOURNAMENT,
+	LADDER,
+	FREESPARRING,
+	CHALLENGE
+}

@@ -1,0 +1,33 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The engine stand-in is one process-wide scene, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Each test starts on an empty scene, a new clock and its own prefs and working folder.</summary>
+public abstract class Fresh
+{
+	protected readonly string m_strFolder;
+
+	protected Fresh()
+	{
+		m_strFolder = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(m_strFolder);
+		Directory.SetCurrentDirectory(m_strFolder);
+		Environment.SetEnvironmentVariable("GAME_DATA_PATH", Path.Combine(m_strFolder, "prefs"));
+		Engine.Reset();
+	}
+
+	/// <summary>An object built inactive, filled, then woken, as a scene's objects are.</summary>
+	protected static T Place<T>(string name, Action<T> fill = null) where T : Component
+	{
+		GameObject go = new GameObject(name);
+		go.SetActive(false);
+		T component = go.AddComponent<T>();
+		if (fill != null) fill(component);
+		go.SetActive(true);
+		return component;
+	}
+}
