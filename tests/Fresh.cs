@@ -18,6 +18,17 @@ public abstract class Fresh
 		Directory.SetCurrentDirectory(m_strFolder);
 		Environment.SetEnvironmentVariable("GAME_DATA_PATH", Path.Combine(m_strFolder, "prefs"));
 		Engine.Reset();
+		ForgetSingleton(typeof(OwnedParts));
+	}
+
+	/// <summary>Drops a game singleton and clears its static lists, as a new run of the program has them.</summary>
+	protected static void ForgetSingleton(Type type)
+	{
+		foreach (System.Reflection.FieldInfo f in type.GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public))
+		{
+			if (f.FieldType == type) f.SetValue(null, null);
+			else if (f.GetValue(null) is System.Collections.IList && !f.IsLiteral && !f.IsInitOnly) ((System.Collections.IList)f.GetValue(null)).Clear();
+		}
 	}
 
 	/// <summary>An object built inactive, filled, then woken, as a scene's objects are.</summary>
