@@ -13,7 +13,12 @@ public static partial class Program
 		return true;
 	}
 
-	static bool Scenes_BTTest() { return false; }
+	/// <summary>The BT message test screen on its own object.</summary>
+	static bool Scenes_BTTest()
+	{
+		new GameObject("BTMessageTest").AddComponent<BTMessageTest>();
+		return true;
+	}
 
 	static bool Scenes_Bluetooth(string[] args) { return false; }
 

@@ -21,6 +21,17 @@ public abstract class Fresh
 		ForgetSingleton(typeof(OwnedParts));
 	}
 
+	/// <summary>What the game logs while the action runs.</summary>
+	protected static string Logged(Action action)
+	{
+		TextWriter was = Console.Out;
+		StringWriter log = new StringWriter();
+		Console.SetOut(log);
+		try { action(); }
+		finally { Console.SetOut(was); }
+		return log.ToString();
+	}
+
 	/// <summary>Drops a game singleton and clears its static lists, as a new run of the program has them.</summary>
 	protected static void ForgetSingleton(Type type)
 	{
