@@ -24,7 +24,7 @@ public static partial class Program
 		if (args[0] == "editor") return Editor(args);
 		Engine.SceneLoader = level => BuildScene(level is int ? Scenes[(int)level] : (string)level, new string[0]);
 		if (!BuildScene(args[0], args.Skip(1).ToArray())) return 2;
-		Engine.Frame();
+		Engine.Run(0.1f);
 		string line;
 		while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
 		{
@@ -34,7 +34,7 @@ public static partial class Program
 		return 0;
 	}
 
-	static bool BuildScene(string scene, string[] args)
+	public static bool BuildScene(string scene, string[] args)
 	{
 		switch (scene)
 		{
@@ -99,7 +99,7 @@ public static partial class Program
 		string[] parts = what.Split(' ');
 		if (parts.Length > 1 && int.TryParse(parts[parts.Length - 1], out number)) what = what.Substring(0, what.LastIndexOf(' '));
 		else number = 1;
-		if (UIKitHost.Click(what, number))
+		if (UIKit.Click(what, number))
 		{
 			Engine.Frame();
 			return;

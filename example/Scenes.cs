@@ -3,9 +3,32 @@ using UnityEngine;
 
 public static partial class Program
 {
-	/// <summary>A LoadController(MAIN_CONTROLLER) object, as the game's scenes hold.</summary>
+	/// <summary>
+	/// A LoadController(MAIN_CONTROLLER) object, as the game's scenes hold. The MainUIController prefab
+	/// it loads holds MainController and the screens as named children; the part container prefab is
+	/// given as the skeleton whose nesting the parts screen reads.
+	/// </summary>
 	static bool Scenes_Menu(string[] args)
 	{
+		GameObject mainUI = (GameObject)Resources.Load("controller_prefabs/MainUIController");
+		if (mainUI.GetComponents<MainController>().Length == 0)
+		{
+			mainUI.AddComponent<MainController>();
+			foreach (string screen in new[] { "title_screen", "popup_message_screen", "top_bar" })
+				Engine.Placeholder(screen, mainUI.transform);
+		}
+		mainUI.GetComponent<MainController>().m_strStartScreen = args.Length > 0 ? args[0] : "title_screen";
+
+		GameObject container = (GameObject)Resources.Load("byor/menuprefabs/byor_part_container");
+		if (container.transform.childCount == 0)
+		{
+			Transform partData = Engine.Placeholder("part_data", container.transform).transform;
+			Transform pricingArea = Engine.Placeholder("pricing_area", partData).transform;
+			Engine.Placeholder("buy_btn", pricingArea);
+			Engine.Placeholder("equip_btn", pricingArea);
+			Engine.Placeholder("part_name_text", partData);
+		}
+
 		GameObject scene = new GameObject("LoadController");
 		scene.SetActive(false);
 		scene.AddComponent<LoadController>().controllerType = CONTROLLER_TYPE.MAIN_CONTROLLER;
@@ -25,9 +48,4 @@ public static partial class Program
 	static bool Scenes_Command(string[] words, string rest) { return false; }
 
 	static void Scenes_OnQuit() { }
-}
-
-public static class UIKitHost
-{
-	public static bool Click(string name, int number) { return false; }
 }

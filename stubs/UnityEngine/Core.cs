@@ -357,6 +357,15 @@ namespace UnityEngine
 			Resources.Reset();
 		}
 
+		/// <summary>Host: a blank placeholder object under parent, as a missing prefab's part.</summary>
+		public static GameObject Placeholder(string name, Transform parent)
+		{
+			GameObject blank = new GameObject(name);
+			blank.m_bPlaceholder = true;
+			blank.transform.SetParent(parent);
+			return blank;
+		}
+
 		/// <summary>Hands work from another thread to the frame loop.</summary>
 		public static void Post(Action action)
 		{
