@@ -280,7 +280,12 @@ namespace UnityEngine
 
 		public Transform root { get { return m_parent == null ? this : m_parent.root; } }
 		public int childCount { get { return m_listChildren.Count; } }
-		public Transform GetChild(int index) { return m_listChildren[index]; }
+		public Transform GetChild(int index)
+		{
+			// The missing prefab a placeholder stands for would hold the child asked for.
+			while (gameObject.m_bPlaceholder && index >= m_listChildren.Count) Find("child_" + m_listChildren.Count);
+			return m_listChildren[index];
+		}
 
 		public Vector3 position
 		{

@@ -1,0 +1,52 @@
+using UnityEngine;
+using Xunit;
+
+public class TappableBuffTests : Fresh
+{
+	TappableBuff HudWithBuffButton()
+	{
+		TappableBuff buff = Place<TappableBuff>("fight_hud", b => b.m_eBuff = eTappableBuff.DOUBLE_DAMAGE);
+		GameObject button = new GameObject(TappableBuffPrefabNames.Double_Damage_BTN);
+		button.transform.parent = buff.transform;
+		button.AddComponent<UIButton>();
+		button.AddComponent<TappableBuffButton>().MyTappableBuff = buff;
+		Engine.Frame();
+		return buff;
+	}
+
+	[Fact]
+	public void TapUsesTheHeldBuff()
+	{
+		TappableBuff buff = HudWithBuffButton();
+		SecureData.UserData.Instance.CurrentTappableBuff = eTappableBuff.DOUBLE_DAMAGE;
+		CustomPlayerPref.SetInt("ACHI_TINKER", 0);
+		Assert.True(UIKit.Click(TappableBuffPrefabNames.Double_Damage_BTN));
+		Assert.Equal(eTappableBuff.INVALID, SecureData.UserData.Instance.CurrentTappableBuff);
+		Assert.Equal(1, CustomPlayerPref.GetInt("ACHI_TINKER"));
+		Assert.True(StatsData.Instance.IsBuffEquiped);
+		Assert.Equal(eBuffTapState.BUFF_TAPPED, buff.m_eState);
+		Assert.NotNull(GameObject.Find(TappableBuffPrefabNames.Double_Damage_IND));
+		Assert.Null(GameObject.Find(TappableBuffPrefabNames.Double_Damage_BTN));
+	}
+
+	[Fact]
+	public void HigherTinkerAchievementStays()
+	{
+		HudWithBuffButton();
+		SecureData.UserData.Instance.CurrentTappableBuff = eTappableBuff.DOUBLE_DAMAGE;
+		CustomPlayerPref.SetInt("ACHI_TINKER", 3);
+		UIKit.Click(TappableBuffPrefabNames.Double_Damage_BTN);
+		Assert.Equal(3, CustomPlayerPref.GetInt("ACHI_TINKER"));
+	}
+
+	[Fact]
+	public void TapWithNoBuffHeldChangesNothing()
+	{
+		TappableBuff buff = HudWithBuffButton();
+		Assert.Equal(eTappableBuff.INVALID, SecureData.UserData.Instance.CurrentTappableBuff);
+		UIKit.Click(TappableBuffPrefabNames.Double_Damage_BTN);
+		Assert.False(CustomPlayerPref.HasKey("ACHI_TINKER"));
+		Assert.False(StatsData.Instance.IsBuffEquiped);
+		Assert.Equal(eBuffTapState.BUFF_TAPPABLE, buff.m_eState);
+	}
+}
