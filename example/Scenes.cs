@@ -16,6 +16,7 @@ public static partial class Program
 			mainUI.AddComponent<MainController>();
 			foreach (string screen in new[] { "title_screen", "popup_message_screen", "top_bar" })
 				Engine.Placeholder(screen, mainUI.transform);
+			Engine.Placeholder("PartsSelectionScreen", mainUI.transform).AddComponent<PartsSelectionScreen>();
 		}
 		mainUI.GetComponent<MainController>().m_strStartScreen = args.Length > 0 ? args[0] : "title_screen";
 

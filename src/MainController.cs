@@ -12,6 +12,21 @@ public class MainController : MonoBehaviour
 	/// </summary>
 	public string m_strStartScreen = "title_screen";
 
+	// The robot being built or edited in the garage, the copy shown while parts are previewed, and
+	// their stats, kept across screens and scene switches.
+	public static eTier m_eSelectedTier = eTier.UW1;
+	public static CustomRobot m_objCustomRobot = null;
+	public static CustomRobotData m_objCustomRobotData = null;
+	public static CustomRobotData m_objTempCustomRobotData = null;
+	public static CustomRobotHPS m_objTempRobotHPS = new CustomRobotHPS();
+	public static APS CurrentBYORHPS = new APS(0, 0, 0);
+	public static bool bIsEditRobot = false;
+	public static bool bIsFromSceneSwitch = false;
+
+	// The garage's customization buttons and sections, in the order their setters take them.
+	private static readonly string[] CUSTOMIZATION_BUTTONS = { "paint_btn", "decal_btn", "name_btn", "next_btn" };
+	private static readonly string[] BYOR_SECTIONS = { "parts_section", "paint_section", "decal_section", "name_section" };
+
 	public MoveSystem obj_MoveSystem = null;
 	public FadeSystem obj_FadeSystem = null;
 	public RotateSystem obj_RotateSystem = null;
@@ -86,6 +101,153 @@ public class MainController : MonoBehaviour
 			screen.ShowScreen(0, 0);
 		else
 			m_transCurrentScreen.gameObject.SetActive(true);
+	}
+
+	/// <summary>
+	/// Fills each empty slot of the robot being built with an owned part of that slot not in use.
+	/// </summary>
+	public void CheckForAutoEquip()
+	{
+		if (m_objCustomRobotData == null)
+			return;
+		for (int i = 0; i < 6; i++)
+		{
+			if (!string.IsNullOrEmpty(m_objCustomRobotData.CustomRobotPartInfo[i]))
+				continue;
+			foreach (OwnedPartData part in OwnedParts.Instance.GetOwnedPartsList((eBodyPartType)i, m_eSelectedTier))
+			{
+				if (part.RemainingCount > 0)
+				{
+					OwnedParts.Instance.EquipPart(part.RobotName, part.PartType, m_eSelectedTier);
+					m_objCustomRobotData.CustomRobotPartInfo[i] = part.RobotName;
+					break;
+				}
+			}
+		}
+	}
+
+	/// <summary>
+	/// The next button is on once the robot being built has all six parts.
+	/// </summary>
+	public void CheckIfAllPartsEquiped()
+	{
+		bool bAllEquiped = m_objCustomRobotData != null;
+		for (int i = 0; bAllEquiped && i < 6; i++)
+			bAllEquiped = !string.IsNullOrEmpty(m_objCustomRobotData.CustomRobotPartInfo[i]);
+		Utility.FindTransform(transform, "next_btn").GetComponent<UIButton>().controlIsEnabled = bAllEquiped;
+	}
+
+	/// <summary>
+	/// A part unlocks once the tournament reaches the tier its condition names; an empty condition is no lock.
+	/// </summary>
+	public bool IsPartUnlocked(string strUnlockCondition)
+	{
+		return string.IsNullOrEmpty(strUnlockCondition) || Tournament.Instance.CurrentProgressedTier >= Globals.ConvertToInt(strUnlockCondition);
+	}
+
+	/// <summary>
+	/// Saves the robot being built, its stats the sum of its parts, and the owned parts. Before a scene
+	/// switch the shown robot's stats are kept to be restored on the way back.
+	/// </summary>
+	public void SaveBYORData(bool bSceneSwitch)
+	{
+		CustomRobotHPS objHPS = new CustomRobotHPS();
+		for (int i = 0; i < 6; i++)
+		{
+			RobotPartsData part = RobotParts.Instance.GetPartInfo(m_objCustomRobotData.CustomRobotPartInfo[i], m_objCustomRobotData.CustomRobotTier, (eBodyPartType)i);
+			if (part != null)
+				objHPS.SetPartHPS((eBodyPartType)i, part.HPS);
+		}
+		m_objCustomRobotData.CustomRobotHPS = objHPS.GetTotalHPS();
+		CustomRobotHandler.Instance.SaveCustomRobot(m_objCustomRobotData);
+		OwnedParts.Instance.SaveAllTiersDataToPrefs();
+		if (bSceneSwitch)
+		{
+			CurrentBYORHPS = m_objTempRobotHPS.GetTotalHPS();
+			bIsFromSceneSwitch = true;
+		}
+	}
+
+	/// <summary>
+	/// Opens the store on the tab Globals.gInAppScreen names: a LoadController of the store's controller.
+	/// </summary>
+	public void OpenStore()
+	{
+		Debug.Log("Open Store : " + Globals.gInAppScreen);
+		GameObject objLoader = new GameObject("LoadController");
+		objLoader.SetActive(false);
+		objLoader.AddComponent<LoadController>().controllerType = CONTROLLER_TYPE.INAPP_CONTROLLER;
+		objLoader.SetActive(true);
+	}
+
+	/// <summary>
+	/// Shows the popup child of the type's name.
+	/// </summary>
+	public void ShowCustomPopUp(ePopupType eType)
+	{
+		Utility.FindTransform(transform, eType.ToString().ToLower()).gameObject.SetActive(true);
+	}
+
+	public void SetRobotCustomizationButtons(bool bPaint, bool bDecal, bool bName, bool bNext)
+	{
+		bool[] arrShow = { bPaint, bDecal, bName, bNext };
+		for (int i = 0; i < arrShow.Length; i++)
+			Utility.FindTransform(transform, CUSTOMIZATION_BUTTONS[i]).gameObject.SetActive(arrShow[i]);
+	}
+
+	public void SetBYORSections(bool bParts, bool bPaint, bool bDecal, bool bName)
+	{
+		bool[] arrShow = { bParts, bPaint, bDecal, bName };
+		for (int i = 0; i < arrShow.Length; i++)
+			Utility.FindTransform(transform, BYOR_SECTIONS[i]).gameObject.SetActive(arrShow[i]);
+	}
+
+	/// <summary>
+	/// The parts section slides in from below.
+	/// </summary>
+	public void DisplayPartsTutorialAnimation()
+	{
+		Transform partsSection = Utility.FindTransform(transform, BYOR_SECTIONS[0]);
+		Utility.AnimateButtonY(this, partsSection, -4.5f, 0.3f, 0f, 0.3f);
+	}
+
+	/// <summary>
+	/// The next button bobs to be tapped.
+	/// </summary>
+	public void DisplayNextBtnAnimation()
+	{
+		Transform nextBtn = Utility.FindTransform(transform, "next_btn");
+		obj_MoveSystem.Remove(nextBtn, true);
+		obj_MoveSystem.LoopY(nextBtn, 0.15f, 0.3f, 0f, null);
+	}
+
+	/// <summary>
+	/// The robot's armor, power, speed and rank in the stats panel.
+	/// </summary>
+	public void ShowCurrentAPS(APS objAPS)
+	{
+		Transform panel = Utility.FindTransform(transform, "aps_panel");
+		Utility.FindTransform(panel, "armor_text").GetComponent<SpriteText>().Text = objAPS.Armor.ToString();
+		Utility.FindTransform(panel, "power_text").GetComponent<SpriteText>().Text = objAPS.Power.ToString();
+		Utility.FindTransform(panel, "speed_text").GetComponent<SpriteText>().Text = objAPS.Speed.ToString();
+		Utility.FindTransform(panel, "rank_text").GetComponent<SpriteText>().Text = "* " + objAPS.Rank;
+	}
+
+	/// <summary>
+	/// The stats the robot would have with the previewed part, each with its change from the current.
+	/// </summary>
+	public void ShowProjectedAPS(APS objCurrent, APS objProjected)
+	{
+		Transform panel = Utility.FindTransform(transform, "aps_panel");
+		Utility.FindTransform(panel, "projected_armor_text").GetComponent<SpriteText>().Text = Projected(objCurrent.Armor, objProjected.Armor);
+		Utility.FindTransform(panel, "projected_power_text").GetComponent<SpriteText>().Text = Projected(objCurrent.Power, objProjected.Power);
+		Utility.FindTransform(panel, "projected_speed_text").GetComponent<SpriteText>().Text = Projected(objCurrent.Speed, objProjected.Speed);
+	}
+
+	private static string Projected(int iCurrent, int iProjected)
+	{
+		int iChange = iProjected - iCurrent;
+		return iProjected + (iChange == 0 ? string.Empty : (iChange > 0 ? " (+" : " (") + iChange + ")");
 	}
 
 	/// <summary>

@@ -18,7 +18,16 @@ public abstract class Fresh
 		Directory.SetCurrentDirectory(m_strFolder);
 		Environment.SetEnvironmentVariable("GAME_DATA_PATH", Path.Combine(m_strFolder, "prefs"));
 		Engine.Reset();
+		AssetBundles.UnloadAssetBundles();
 		ForgetSingleton(typeof(OwnedParts));
+		ForgetSingleton(typeof(Tournament));
+		MainController.m_objCustomRobot = null;
+		MainController.m_objCustomRobotData = null;
+		MainController.m_objTempCustomRobotData = null;
+		MainController.m_eSelectedTier = eTier.UW1;
+		MainController.bIsEditRobot = false;
+		MainController.bIsFromSceneSwitch = false;
+		PopupMessageScreen.m_bIsPopUpActive = false;
 	}
 
 	/// <summary>What the game logs while the action runs.</summary>

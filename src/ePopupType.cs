@@ -1,0 +1,5 @@
+public enum ePopupType
+{
+	EDIT_ROBOT_SELECTION_POPUP,
+	RECORD_ROBOT_VO_POPUP
+}

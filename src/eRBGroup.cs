@@ -1,0 +1,8 @@
+/// <summary>
+/// Radio button group numbers.
+/// </summary>
+public enum eRBGroup
+{
+	NONE,
+	FEATURE
+}

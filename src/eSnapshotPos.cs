@@ -1,0 +1,7 @@
+/// <summary>
+/// The stances a robot takes for its snapshot.
+/// </summary>
+public enum eSnapshotPos
+{
+	STANCE_1
+}
