@@ -14,9 +14,12 @@ public static partial class Program
 		if (mainUI.GetComponents<MainController>().Length == 0)
 		{
 			mainUI.AddComponent<MainController>();
-			foreach (string screen in new[] { "title_screen", "popup_message_screen", "top_bar" })
-				Engine.Placeholder(screen, mainUI.transform);
+			foreach (string part in new[] { "title_screen", "popup_message_screen", "top_bar" })
+				Engine.Placeholder(part, mainUI.transform);
+			// The blank title screen waits hidden; the game's screens start shown and MainController hides them.
+			mainUI.transform.Find("title_screen").gameObject.SetActive(false);
 			Engine.Placeholder("PartsSelectionScreen", mainUI.transform).AddComponent<PartsSelectionScreen>();
+			Engine.Placeholder("BYORAssembleRobotsScreen", mainUI.transform).AddComponent<BYORAssembleRobotsScreen>();
 		}
 		mainUI.GetComponent<MainController>().m_strStartScreen = args.Length > 0 ? args[0] : "title_screen";
 

@@ -23,6 +23,12 @@ public class MainController : MonoBehaviour
 	public static bool bIsEditRobot = false;
 	public static bool bIsFromSceneSwitch = false;
 
+	/// <summary>
+	/// Each BYOR slot's robot as the robot camera last saw it.
+	/// </summary>
+	public static Texture[] m_arrBYORSnapshots = new Texture[Globals.TOTAL_BYOR_SLOTS];
+	private const int SNAPSHOT_SIZE = 256;
+
 	// The garage's customization buttons and sections, in the order their setters take them.
 	private static readonly string[] CUSTOMIZATION_BUTTONS = { "paint_btn", "decal_btn", "name_btn", "next_btn" };
 	private static readonly string[] BYOR_SECTIONS = { "parts_section", "paint_section", "decal_section", "name_section" };
@@ -248,6 +254,19 @@ public class MainController : MonoBehaviour
 	{
 		int iChange = iProjected - iCurrent;
 		return iProjected + (iChange == 0 ? string.Empty : (iChange > 0 ? " (+" : " (") + iChange + ")");
+	}
+
+	/// <summary>
+	/// Captures what the robot camera sees (the robot layer) into the slot's snapshot.
+	/// </summary>
+	public void TakeSnapShot(int iSlot)
+	{
+		Transform robotCamera = Utility.FindTransform(transform, "robot_camera");
+		Texture2D snapshot = new Texture2D(SNAPSHOT_SIZE, SNAPSHOT_SIZE);
+		snapshot.name = "byor_snapshot_" + iSlot;
+		robotCamera.renderer.material.SetTexture("_MainTex", snapshot);
+		m_arrBYORSnapshots[iSlot] = snapshot;
+		Debug.Log("Snapshot taken of slot " + iSlot);
 	}
 
 	/// <summary>

@@ -28,6 +28,7 @@ public abstract class Fresh
 		MainController.bIsEditRobot = false;
 		MainController.bIsFromSceneSwitch = false;
 		PopupMessageScreen.m_bIsPopUpActive = false;
+		System.Array.Clear(MainController.m_arrBYORSnapshots, 0, MainController.m_arrBYORSnapshots.Length);
 	}
 
 	/// <summary>What the game logs while the action runs.</summary>
