@@ -20,6 +20,7 @@ public static partial class Program
 			mainUI.transform.Find("title_screen").gameObject.SetActive(false);
 			Engine.Placeholder("PartsSelectionScreen", mainUI.transform).AddComponent<PartsSelectionScreen>();
 			Engine.Placeholder("BYORAssembleRobotsScreen", mainUI.transform).AddComponent<BYORAssembleRobotsScreen>();
+			Engine.Placeholder("NewTierSelectionScreen", mainUI.transform).AddComponent<NewTierSelectionScreen>();
 		}
 		mainUI.GetComponent<MainController>().m_strStartScreen = args.Length > 0 ? args[0] : "title_screen";
 

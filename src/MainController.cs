@@ -270,6 +270,14 @@ public class MainController : MonoBehaviour
 	}
 
 	/// <summary>
+	/// How much of the challenges the player has won, from 0 to 100.
+	/// </summary>
+	public float GetChCompletionPercentage()
+	{
+		return CustomPlayerPref.GetInt("Key_Challenges_Won") * 100f / ModesData.Instance.TotalChallenges;
+	}
+
+	/// <summary>
 	/// Shows the player's cash and coins in the top bar.
 	/// </summary>
 	public void UpdateUserDataOnScreen()
