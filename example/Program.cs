@@ -25,10 +25,37 @@ public static partial class Program
 		Engine.SceneLoader = level => BuildScene(level is int ? Scenes[(int)level] : (string)level, new string[0]);
 		if (!BuildScene(args[0], args.Skip(1).ToArray())) return 2;
 		Engine.Run(0.1f);
+		if (LiveScene) return RunLive();
 		string line;
 		while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
 		{
 			if (!Command(line.Trim())) break;
+		}
+		return 0;
+	}
+
+	/// <summary>Set by a scene whose game talks to another process: its frames run on the wall clock.</summary>
+	static bool LiveScene;
+
+	/// <summary>Runs a frame every 20 ms while taking the lines typed, until quit.</summary>
+	static int RunLive()
+	{
+		System.Collections.Concurrent.BlockingCollection<string> lines = new System.Collections.Concurrent.BlockingCollection<string>();
+		new System.Threading.Thread(() =>
+		{
+			string typed;
+			while ((typed = Console.ReadLine()) != null) lines.Add(typed);
+			lines.CompleteAdding();
+		}) { IsBackground = true }.Start();
+		while (!Engine.QuitRequested)
+		{
+			string line;
+			if (lines.TryTake(out line, 20))
+			{
+				if (!Command(line.Trim())) break;
+			}
+			else if (lines.IsCompleted) break;
+			Engine.Frame();
 		}
 		Scenes_OnQuit();
 		return 0;

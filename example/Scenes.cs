@@ -48,9 +48,37 @@ public static partial class Program
 		return true;
 	}
 
-	static bool Scenes_Bluetooth(string[] args) { return false; }
+	/// <summary>
+	/// Starts the Bluetooth peer as the multiplayer screen does, and prints what its listeners and the
+	/// custom message processor receive.
+	/// </summary>
+	static bool Scenes_Bluetooth(string[] args)
+	{
+		bool server = args.Length > 0 && args[0] == "server";
+		LiveScene = true;
+		Bluetooth.StartBTPeerWithPickerAndroid(server, NetConstants.GAME_VERSION);
+		Bluetooth.PlayerConnectedListener = id => Debug.Log("connected listener: player " + id);
+		Bluetooth.PlayerDisconnectedListener = id => Debug.Log("disconnected listener: player " + id);
+		Bluetooth.IncompatibleVersionListener = () => Debug.Log("incompatible version listener");
+		Bluetooth.PeerLostFocusListener = () => Debug.Log("peer lost focus listener");
+		BluetoothCustomMessageProcessorOverride.CustomMessageReceived = (type, parameters) =>
+			Debug.Log("custom message " + type + ": " + string.Join(", ", parameters));
+		return true;
+	}
 
-	static bool Scenes_Command(string[] words, string rest) { return false; }
+	/// <summary>`send`: sends this robot's state to the other device.</summary>
+	static bool Scenes_Command(string[] words, string rest)
+	{
+		if (words[0] != "send" || !Bluetooth.HasInstance) return false;
+		Bluetooth.tmpPosIsOutOfSync = true;
+		Bluetooth.tmpState = (byte)CharacterState.IDLE;
+		Bluetooth.SendTransformState(new Vector3(1.5f, 0f, -2f), new Vector3(0f, 90f, 0f), 87.5f, CharacterState.IDLE);
+		Debug.Log("sent robot state");
+		return true;
+	}
 
-	static void Scenes_OnQuit() { }
+	static void Scenes_OnQuit()
+	{
+		if (Bluetooth.HasInstance) Bluetooth.StopBTPeer();
+	}
 }

@@ -221,6 +221,7 @@ public class Bluetooth : MonoBehaviour {
 		
 		bConverter = new ByteConverter();
 		encoding = new UTF8Encoding();
+		customMessageProcessor = new BluetoothCustomMessageProcessorOverride();
 		
 		return _instance;
 	}
@@ -679,6 +680,7 @@ public class Bluetooth : MonoBehaviour {
 		case PacketTypes.NET_DESTROY:
 			break;
 		case PacketTypes.NET_INSTANTIATION:
+			ProcessNetInstantiation(ref inc_Msg);
 			break;
 		case PacketTypes.GAME_VERSION:
 			ProcessGameVersion(ref inc_Msg);

@@ -28,6 +28,8 @@ public abstract class Fresh
 		MainController.bIsEditRobot = false;
 		MainController.bIsFromSceneSwitch = false;
 		PopupMessageScreen.m_bIsPopUpActive = false;
+		Logged(Bluetooth.StopBTPeer);
+		NetObserver.AllObservers.Clear();
 		System.Array.Clear(MainController.m_arrBYORSnapshots, 0, MainController.m_arrBYORSnapshots.Length);
 	}
 

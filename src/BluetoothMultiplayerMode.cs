@@ -1,0 +1,9 @@
+/// <summary>
+/// The role a device wants once its Bluetooth adapter is on.
+/// </summary>
+public enum BluetoothMultiplayerMode
+{
+	None,
+	Server,
+	Client
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// A fighting robot's animation state.
+/// </summary>
+public enum CharacterState
+{
+	IDLE
+}
