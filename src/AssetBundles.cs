@@ -15,7 +15,7 @@ public class AssetBundles
 	}
 
 	/// <summary>
-	/// A null bundle name looks the resource up in every loaded bundle.
+	/// Resources are found by their path; the bundle name may be null.
 	/// </summary>
 	public static UnityEngine.Object LoadResource(string strPath, string strBundleName, Type type)
 	{

@@ -87,10 +87,8 @@ public class UIRadioBtn : UIControlBase
 		{
 			if (transform.parent == null) yield break;
 			foreach (Transform sibling in transform.parent)
-			{
-				UIRadioBtn radio = sibling.gameObject.GetComponents<UIRadioBtn>().Length > 0 ? sibling.GetComponent<UIRadioBtn>() : null;
-				if (radio != null && radio.useParentForGrouping) yield return radio;
-			}
+				foreach (UIRadioBtn radio in sibling.gameObject.GetComponents<UIRadioBtn>())
+					if (radio.useParentForGrouping) yield return radio;
 		}
 		else
 		{
@@ -187,8 +185,8 @@ public static class UIKit
 			if (controls.Length == 0 || --number > 0) continue;
 			for (Transform t = go.transform.parent; t != null; t = t.parent)
 			{
-				UIScrollList list = t.gameObject.GetComponents<UIScrollList>().Length > 0 ? t.GetComponent<UIScrollList>() : null;
-				if (list != null) { list.LastClickedControl = controls[0]; break; }
+				UIScrollList[] lists = t.gameObject.GetComponents<UIScrollList>();
+				if (lists.Length > 0) { lists[0].LastClickedControl = controls[0]; break; }
 			}
 			controls[0].Click();
 			return true;
