@@ -5,11 +5,8 @@ using UnityEngine;
 /// </summary>
 public class SoundManager
 {
-	public SoundEffect LastPlayed { get; private set; }
-
 	public void PlaySound(SoundEffect eSound)
 	{
-		LastPlayed = eSound;
 		Debug.Log("Sound : " + eSound);
 	}
 }

@@ -146,9 +146,6 @@ public class UIScrollList : MonoBehaviour
 
 	public int Count { get { return m_listItems.Count; } }
 
-	/// <summary>Which item the list was last scrolled to.</summary>
-	public int ScrolledTo { get; private set; }
-
 	public void ClearList(bool destroy)
 	{
 		foreach (IUIListObject item in m_listItems)
@@ -167,7 +164,7 @@ public class UIScrollList : MonoBehaviour
 
 	public IUIListObject GetItem(int index) { return m_listItems[index]; }
 
-	public void ScrollToItem(int index, float scrollTime) { ScrolledTo = index; }
+	public void ScrollToItem(int index, float scrollTime) { }
 }
 
 public static class UIKit

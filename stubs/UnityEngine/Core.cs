@@ -176,7 +176,6 @@ namespace UnityEngine
 		public GameObject gameObject { get { return m_gameObject; } }
 		public Transform transform { get { return m_gameObject.transform; } }
 		public override string name { get { return m_gameObject.name; } set { m_gameObject.name = value; } }
-		public string tag { get; set; }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public NetworkView networkView { get { return GetComponent(typeof(NetworkView)) as NetworkView; } }
 
@@ -195,8 +194,6 @@ namespace UnityEngine
 		internal bool m_bAwoken;
 		internal bool m_bStarted;
 		internal List<Engine.Routine> m_listRoutines = new List<Engine.Routine>();
-
-		public bool useGUILayout { get; set; }
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
@@ -222,23 +219,11 @@ namespace UnityEngine
 				if (r.m_strName == methodName) r.m_bDone = true;
 		}
 
-		public void StopAllCoroutines()
-		{
-			foreach (Engine.Routine r in m_listRoutines) r.m_bDone = true;
-		}
-
 		public void Invoke(string methodName, float time)
 		{
 			m_listRoutines.Add(new Engine.Routine(this, methodName, null, Time.time + time));
 		}
 
-		public void CancelInvoke(string methodName)
-		{
-			foreach (Engine.Routine r in m_listRoutines)
-				if (r.m_strName == methodName && r.m_enumerator == null) r.m_bDone = true;
-		}
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public sealed class Coroutine { }
@@ -306,8 +291,6 @@ namespace UnityEngine
 			localEulerAngles = new Vector3(Mathf.Repeat(localEulerAngles.x + xAngle, 360f), Mathf.Repeat(localEulerAngles.y + yAngle, 360f), Mathf.Repeat(localEulerAngles.z + zAngle, 360f));
 		}
 
-		public void Rotate(Vector3 eulerAngles) { Rotate(eulerAngles.x, eulerAngles.y, eulerAngles.z); }
-
 		public Transform Find(string name)
 		{
 			foreach (Transform child in m_listChildren)
@@ -346,8 +329,6 @@ namespace UnityEngine
 		/// <summary>Set once the game asked to quit.</summary>
 		public static bool QuitRequested;
 
-		public static int FrameCount { get; private set; }
-
 		/// <summary>Clears every object and the clock, for a new run in the same process.</summary>
 		public static void Reset()
 		{
@@ -355,7 +336,6 @@ namespace UnityEngine
 			m_listRoots.Clear();
 			lock (m_listPosted) m_listPosted.Clear();
 			Time.time = 0f;
-			FrameCount = 0;
 			QuitRequested = false;
 			Input.Reset();
 			GUI.Reset();
@@ -425,7 +405,6 @@ namespace UnityEngine
 				if (!mb.m_bDestroyed && mb.gameObject.activeInHierarchy) RunRoutines(mb, true);
 			Input.EndFrame();
 			Time.time += FrameTime;
-			FrameCount++;
 		}
 
 		/// <summary>Runs frames until the given seconds have passed on the frame clock.</summary>

@@ -25,7 +25,6 @@ namespace UnityEngine
 		public static int touchCount { get { return m_listTouches.Count; } }
 		public static Touch GetTouch(int index) { return m_listTouches[index]; }
 		public static bool GetKeyDown(KeyCode key) { return m_setKeysDown.Contains(key); }
-		public static bool GetKeyUp(KeyCode key) { return m_setKeysDown.Contains(key); }
 
 		/// <summary>Host: a finger on the screen for the next frame.</summary>
 		public static void Touch(float x, float y)
@@ -236,8 +235,6 @@ namespace UnityEngine
 		public static void SetString(string key, string value) { Values[key] = value; Save(); }
 		public static void SetInt(string key, int value) { SetString(key, value.ToString()); }
 		public static void SetFloat(string key, float value) { SetString(key, value.ToString(System.Globalization.CultureInfo.InvariantCulture)); }
-		public static void DeleteKey(string key) { Values.Remove(key); Save(); }
-		public static void DeleteAll() { Values.Clear(); Save(); }
 
 		public static void Save()
 		{
