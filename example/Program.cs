@@ -12,7 +12,7 @@ using UnityEngine;
 public static partial class Program
 {
 	// The build's scene list, as Application.LoadLevel numbers it.
-	static readonly string[] Scenes = { "demo", "menu", "bttest", "bluetooth" };
+	static readonly string[] Scenes = { "demo", "menu", "bttest", "bluetooth", "fight", "leaderboard" };
 
 	public static int Main(string[] args)
 	{
@@ -25,12 +25,18 @@ public static partial class Program
 		Engine.SceneLoader = level => BuildScene(level is int ? Scenes[(int)level] : (string)level, new string[0]);
 		if (!BuildScene(args[0], args.Skip(1).ToArray())) return 2;
 		Engine.Run(0.1f);
-		if (LiveScene) return RunLive();
-		string line;
-		while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
+		if (LiveScene) RunLive();
+		else
 		{
-			if (!Command(line.Trim())) break;
+			string line;
+			while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
+			{
+				if (!Command(line.Trim())) break;
+			}
 		}
+		// The run ends as the application quits.
+		Engine.Broadcast("OnApplicationQuit", null);
+		Scenes_OnQuit();
 		return 0;
 	}
 
@@ -38,7 +44,7 @@ public static partial class Program
 	static bool LiveScene;
 
 	/// <summary>Runs a frame every 20 ms while taking the lines typed, until quit.</summary>
-	static int RunLive()
+	static void RunLive()
 	{
 		System.Collections.Concurrent.BlockingCollection<string> lines = new System.Collections.Concurrent.BlockingCollection<string>();
 		new System.Threading.Thread(() =>
@@ -57,8 +63,6 @@ public static partial class Program
 			else if (lines.IsCompleted) break;
 			Engine.Frame();
 		}
-		Scenes_OnQuit();
-		return 0;
 	}
 
 	public static bool BuildScene(string scene, string[] args)
@@ -77,6 +81,10 @@ public static partial class Program
 				return Scenes_BTTest();
 			case "bluetooth":
 				return Scenes_Bluetooth(args);
+			case "fight":
+				return Scenes_Fight(args);
+			case "leaderboard":
+				return Scenes_Leaderboard(args);
 		}
 		Console.WriteLine("unknown scene " + scene);
 		return false;
@@ -96,6 +104,10 @@ public static partial class Program
 				break;
 			case "back":
 				Input.Key(KeyCode.Escape);
+				Engine.Frame();
+				break;
+			case "pause":
+				Engine.Broadcast("OnApplicationPause", true);
 				Engine.Frame();
 				break;
 			case "touch":

@@ -66,6 +66,43 @@ public static partial class Program
 		return true;
 	}
 
+	/// <summary>
+	/// The in-game scene's objects: the menu loader and bundle unloader, and the fight HUD with the
+	/// tappable buff for BUFF and its button.
+	/// </summary>
+	static bool Scenes_Fight(string[] args)
+	{
+		GameObject game = new GameObject("InGame");
+		game.AddComponent<InitInGameMenu>();
+		game.AddComponent<AssetBundleUnload>();
+		TappableBuff buff = new GameObject("fight_hud").AddComponent<TappableBuff>();
+		if (args.Length > 0) buff.m_eBuff = (eTappableBuff)System.Enum.Parse(typeof(eTappableBuff), args[0]);
+		GameObject button = new GameObject(TappableBuff.BUTTON_NAMES[(int)buff.m_eBuff]);
+		button.transform.parent = buff.transform;
+		button.AddComponent<UIButton>();
+		button.AddComponent<TappableBuffButton>();
+		return true;
+	}
+
+	/// <summary>
+	/// Plays the social screen's part: its list holds old rows, and it loads the leaderboard of TYPE
+	/// into it, then logs its flags once the service has answered.
+	/// </summary>
+	static bool Scenes_Leaderboard(string[] args)
+	{
+		eRalletecLeaderboardItemType type = args.Length > 0 ? (eRalletecLeaderboardItemType)System.Enum.Parse(typeof(eRalletecLeaderboardItemType), args[0]) : eRalletecLeaderboardItemType.PrizeMoneyEarned;
+		Leaderboardmanager manager = new GameObject("social_screen").AddComponent<Leaderboardmanager>();
+		UIScrollList list = new GameObject("leaderboard_list").AddComponent<UIScrollList>();
+		list.transform.parent = manager.transform;
+		list.AddItem(new GameObject("score_row_1"));
+		list.AddItem(new GameObject("score_row_2"));
+		bool[] loaded = new bool[3];
+		manager.SetFlags(ref loaded);
+		manager.LoadLeaderBoard(type, list, 1);
+		Debug.Log("leaderboard flags: " + string.Join(", ", loaded));
+		return true;
+	}
+
 	/// <summary>`send`: sends this robot's state to the other device.</summary>
 	static bool Scenes_Command(string[] words, string rest)
 	{

@@ -30,6 +30,7 @@ public class AssetBundles
 
 	public static void UnloadAssetBundles()
 	{
+		Debug.Log("AssetBundles: released " + m_dictLoadedResources.Count + " resources " + string.Join(", ", m_dictLoadedResources.Keys));
 		m_dictLoadedResources.Clear();
 		Resources.UnloadUnusedAssets();
 	}

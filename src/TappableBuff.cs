@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// A tappable buff in a fight: its button waits for a tap; once tapped the button goes and the buff's
-/// indicator shows that it is in use. The button and indicator are the prefabs named in
+/// indicator shows that it is in use. The button (its child) and indicator are the prefabs named in
 /// TappableBuffPrefabNames for this buff.
 /// </summary>
 public class TappableBuff : MonoBehaviour
@@ -10,8 +10,18 @@ public class TappableBuff : MonoBehaviour
 	public eTappableBuff m_eBuff = eTappableBuff.FULL_HEALTH;
 	public eBuffTapState m_eState = eBuffTapState.BUFF_TAPPABLE;
 
-	private static readonly string[] BUTTON_NAMES = { TappableBuffPrefabNames.Full_Health_BTN, TappableBuffPrefabNames.Full_Battleguage_BTN, TappableBuffPrefabNames.Double_Damage_BTN, TappableBuffPrefabNames.Full_Defense_BTN };
+	public static readonly string[] BUTTON_NAMES = { TappableBuffPrefabNames.Full_Health_BTN, TappableBuffPrefabNames.Full_Battleguage_BTN, TappableBuffPrefabNames.Double_Damage_BTN, TappableBuffPrefabNames.Full_Defense_BTN };
 	private static readonly string[] INDICATOR_NAMES = { TappableBuffPrefabNames.Full_Health_IND, TappableBuffPrefabNames.Full_Battleguage_IND, TappableBuffPrefabNames.Double_Damage_IND, TappableBuffPrefabNames.Full_Defense_IND };
+
+	/// <summary>
+	/// Hands this buff to its button, so that a tap on the button uses it.
+	/// </summary>
+	private void Start()
+	{
+		Transform button = Utility.FindTransform(transform, BUTTON_NAMES[(int)m_eBuff]);
+		if (button != null)
+			button.GetComponent<TappableBuffButton>().MyTappableBuff = this;
+	}
 
 	public void MyBuffButtonTapped()
 	{

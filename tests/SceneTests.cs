@@ -24,12 +24,12 @@ public class SceneTests : Fresh
 	}
 
 	[Fact]
-	public void AssetBundleUnloadReleasesTheBundlesOnQuit()
+	public void AssetBundleUnloadReleasesTheBundlesWhenTheRunQuits()
 	{
-		AssetBundleUnload unload = Place<AssetBundleUnload>("bundles");
 		Object loaded = AssetBundles.LoadResource("strings");
-		Assert.Same(loaded, AssetBundles.LoadResource("strings"));
-		unload.SendMessage("OnApplicationQuit");
+		System.Console.SetIn(new StringReader("quit\n"));
+		string log = Logged(() => Program.Main(new[] { "fight" }));
+		Assert.Contains("AssetBundles: released 2 resources strings, menuprefabs/ingame_menu_960x640", log);
 		Assert.NotSame(loaded, AssetBundles.LoadResource("strings"));
 	}
 

@@ -3,15 +3,12 @@ using Xunit;
 
 public class TappableBuffTests : Fresh
 {
+	/// <summary>The fight scene as the example builds it: the buff hands itself to its button as it starts.</summary>
 	TappableBuff HudWithBuffButton()
 	{
-		TappableBuff buff = Place<TappableBuff>("fight_hud", b => b.m_eBuff = eTappableBuff.DOUBLE_DAMAGE);
-		GameObject button = new GameObject(TappableBuffPrefabNames.Double_Damage_BTN);
-		button.transform.parent = buff.transform;
-		button.AddComponent<UIButton>();
-		button.AddComponent<TappableBuffButton>().MyTappableBuff = buff;
+		Program.BuildScene("fight", new[] { "DOUBLE_DAMAGE" });
 		Engine.Frame();
-		return buff;
+		return GameObject.Find("fight_hud").GetComponent<TappableBuff>();
 	}
 
 	[Fact]

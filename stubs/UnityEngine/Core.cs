@@ -357,6 +357,13 @@ namespace UnityEngine
 			lock (m_listPosted) m_listPosted.Add(action);
 		}
 
+		/// <summary>Sends an engine message (OnApplicationQuit, OnApplicationPause, the network's) to the scripts of the active objects.</summary>
+		public static void Broadcast(string message, object arg)
+		{
+			foreach (GameObject go in AllObjects())
+				if (go.activeInHierarchy) go.SendMessage(message, arg);
+		}
+
 		/// <summary>All scene objects, depth first, active or not.</summary>
 		public static IEnumerable<GameObject> AllObjects()
 		{

@@ -77,12 +77,12 @@ namespace UnityEngine
 						NetworkPlayer player = new NetworkPlayer();
 						player.m_iId = ++m_iNextPlayer;
 						Link link = Open(client, player);
-						Engine.Post(() => Broadcast("OnPlayerConnected", link.m_player));
+						Engine.Post(() => Engine.Broadcast("OnPlayerConnected", link.m_player));
 					}
 				}
 				catch (Exception) { }
 			}) { IsBackground = true }.Start();
-			Engine.Post(() => Broadcast("OnServerInitialized", null));
+			Engine.Post(() => Engine.Broadcast("OnServerInitialized", null));
 			return NetworkConnectionError.NoError;
 		}
 
@@ -97,12 +97,12 @@ namespace UnityEngine
 					client.Connect(IPAddress.Parse(ip), remotePort);
 					Open(client, new NetworkPlayer());
 					peerType = NetworkPeerType.Client;
-					Engine.Post(() => Broadcast("OnConnectedToServer", null));
+					Engine.Post(() => Engine.Broadcast("OnConnectedToServer", null));
 				}
 				catch (Exception)
 				{
 					peerType = NetworkPeerType.Disconnected;
-					Engine.Post(() => Broadcast("OnFailedToConnect", NetworkConnectionError.ConnectionFailed));
+					Engine.Post(() => Engine.Broadcast("OnFailedToConnect", NetworkConnectionError.ConnectionFailed));
 				}
 			}) { IsBackground = true }.Start();
 			return NetworkConnectionError.NoError;
@@ -150,8 +150,8 @@ namespace UnityEngine
 			if (!server) peerType = NetworkPeerType.Disconnected;
 			Engine.Post(() =>
 			{
-				if (server) Broadcast("OnPlayerDisconnected", link.m_player);
-				else Broadcast("OnDisconnectedFromServer", NetworkDisconnection.LostConnection);
+				if (server) Engine.Broadcast("OnPlayerDisconnected", link.m_player);
+				else Engine.Broadcast("OnDisconnectedFromServer", NetworkDisconnection.LostConnection);
 			});
 		}
 
@@ -203,12 +203,6 @@ namespace UnityEngine
 					if (m != null && m.GetCustomAttribute<RPC>() != null) m.Invoke(mb, args);
 				}
 			}
-		}
-
-		static void Broadcast(string message, object arg)
-		{
-			foreach (GameObject go in Engine.AllObjects())
-				if (go.activeInHierarchy) go.SendMessage(message, arg);
 		}
 	}
 }
