@@ -55,6 +55,7 @@ public class MainController : MonoBehaviour
 		m_objCamController = Utility.FindTransform(transform, "menu_3d_camera").GetComponent<Menu3DCameraController>();
 		m_objCamController.enabled = false;
 		Utility.FindTransform(transform, "popup_message_screen").gameObject.SetActive(false);
+		Utility.FindTransform(transform, "next_btn").GetComponent<UIButton>().SetValueChangedDelegate(CallbackNextBtnClicked);
 	}
 
 	private void Start()
@@ -79,7 +80,8 @@ public class MainController : MonoBehaviour
 
 	private void Update()
 	{
-		if (Input.GetKeyDown(KeyCode.Escape) && m_transCurrentScreen != null)
+		// The popup is modal: the back key reaches the shown screen only while no popup is up.
+		if (Input.GetKeyDown(KeyCode.Escape) && m_transCurrentScreen != null && !PopupMessageScreen.m_bIsPopUpActive)
 		{
 			m_transCurrentScreen.gameObject.SendMessage("BackButtonPress");
 			m_transCurrentScreen.gameObject.SendMessage("HandleBackKey");
@@ -107,6 +109,19 @@ public class MainController : MonoBehaviour
 			screen.ShowScreen(0, 0);
 		else
 			m_transCurrentScreen.gameObject.SetActive(true);
+	}
+
+	/// <summary>
+	/// In the parts tutorial a ready robot moves on to the personalize step, which the shown screen
+	/// then shows. The paint, decal and name sections are not in this project.
+	/// </summary>
+	private void CallbackNextBtnClicked(IUIObject obj)
+	{
+		if (Globals.CurrTutorialState == eTutorialStates.PARTSEL_CUSTOMIZATION_COMPLETE)
+		{
+			Globals.CurrTutorialState = eTutorialStates.PARTSEL_PERSONALIZE_ROBOT;
+			m_transCurrentScreen.GetComponent<IScreen>().UpdateScreen();
+		}
 	}
 
 	/// <summary>
@@ -257,14 +272,13 @@ public class MainController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Captures what the robot camera sees (the robot layer) into the slot's snapshot.
+	/// Keeps the slot's snapshot: a blank texture of the snapshot's size, as the renderer that would
+	/// draw the robot into it is not rebuilt.
 	/// </summary>
 	public void TakeSnapShot(int iSlot)
 	{
-		Transform robotCamera = Utility.FindTransform(transform, "robot_camera");
 		Texture2D snapshot = new Texture2D(SNAPSHOT_SIZE, SNAPSHOT_SIZE);
 		snapshot.name = "byor_snapshot_" + iSlot;
-		robotCamera.renderer.material.SetTexture("_MainTex", snapshot);
 		m_arrBYORSnapshots[iSlot] = snapshot;
 		Debug.Log("Snapshot taken of slot " + iSlot);
 	}

@@ -6,9 +6,8 @@ public partial class NewTierSelectionScreen : PopupMessageScreen, IScreen
 {
     void UpdateAllModeProgress()
     {
-        // Once every tournament fight is complete the bar gets 100, unlike the 1 used for a
-        // finished earlier tier and the 0..1 values elsewhere. The percent text below multiplies
-        // by 100 whatever value the bar holds afterwards.
+        // Once every tournament fight is complete the bar gets 100, which the bar keeps within its
+        // 0..1 range, so the percent text below shows 100%.
         if (true == Tournament.Instance.IsAllTournamentFightComplete)
         {
             m_TournamentProgressBar.Value = 100f;

@@ -16,5 +16,9 @@ public enum eTutorialStates
 	MODESEL_TOURNAMENT_INTRO,
 	MODESEL_TOURNAMENTINTRO_COMPLETE,
 	MODESEL_BYOR_RENAMED,
-	MODESEL_ALLMODES_UNLOCK
+	MODESEL_ALLMODES_UNLOCK,
+	/// <summary>
+	/// A player who has finished the tutorial.
+	/// </summary>
+	TUTORIAL_COMPLETE
 }

@@ -106,5 +106,24 @@ public class PartsSelectionTests : Fresh
 		Tap("buy_btn");
 		Tap("coins_btn");
 		Assert.Equal(eTutorialStates.PARTSEL_CUSTOMIZATION_COMPLETE, Globals.CurrTutorialState);
+		Tap("next_btn");
+		Engine.Run(1f);
+		Assert.Equal("Make it yours: paint and name your robot.", GameObject.Find("tut_text").GetComponent<SpriteText>().Text);
+		Tap("overlay_bg");
+		Assert.Equal(eTutorialStates.MODESEL_TOURNAMENT_INTRO, Globals.CurrTutorialState);
+	}
+
+	[Fact]
+	public void BackKeyWaitsWhileThePopupIsUp()
+	{
+		MainController main = Menu.Open("PartsSelectionScreen");
+		Tap("buy_btn", 2);
+		Tap("coins_btn");
+		Input.Key(KeyCode.Escape);
+		Engine.Frame();
+		Assert.Equal("PartsSelectionScreen", main.CurrentScreenName);
+		Assert.NotNull(MainController.m_objCustomRobotData);
+		Tap("yes_button");
+		Assert.NotNull(GameObject.Find("InAppUIController"));
 	}
 }

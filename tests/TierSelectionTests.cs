@@ -23,6 +23,19 @@ public class TierSelectionTests : Fresh
 	}
 
 	[Fact]
+	public void FinishedPlayerSeesNoTutorialAndAFinishedTournamentAtFull()
+	{
+		Globals.CurrTutorialState = eTutorialStates.TUTORIAL_COMPLETE;
+		CustomPlayerPref.SetInt("Key_Tournament_Progressed_Tier", 3);
+		CustomPlayerPref.SetInt("Key_Tournament_Fights_Won", 12);
+		Menu.Open("NewTierSelectionScreen");
+		Assert.Equal(1f, GameObject.Find("tournament_progress_bar").GetComponent<UIProgressBar>().Value);
+		Assert.Equal("100%", Text("tournament_progress_text"));
+		Assert.Null(GameObject.Find("tutorial"));
+		Assert.True(GameObject.Find("ladder_btn").GetComponent<UIRadioBtn>().Value);
+	}
+
+	[Fact]
 	public void FirstTutorialStepShowsMaxThenRaiden()
 	{
 		Menu.Open("NewTierSelectionScreen");

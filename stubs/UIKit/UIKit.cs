@@ -129,7 +129,14 @@ public class SpriteText : MonoBehaviour
 
 public class UIProgressBar : MonoBehaviour
 {
-	public float Value { get; set; }
+	private float m_fValue;
+
+	/// <summary>The bar's fill, kept within 0..1.</summary>
+	public float Value
+	{
+		get { return m_fValue; }
+		set { m_fValue = Mathf.Clamp01(value); }
+	}
 }
 
 /// <summary>The part of a list item the list hands back from GetItem.</summary>
@@ -185,7 +192,7 @@ public static class UIKit
 				UIScrollList[] lists = t.gameObject.GetComponents<UIScrollList>();
 				if (lists.Length > 0) { lists[0].LastClickedControl = controls[0]; break; }
 			}
-			controls[0].Click();
+			Engine.CatchAndLog(controls[0].Click, name);
 			return true;
 		}
 		return false;

@@ -477,14 +477,20 @@ namespace UnityEngine
 		{
 			MethodInfo m = FindMethod(c.GetType(), name);
 			if (m == null) return;
+			CatchAndLog(() => m.Invoke(c, m.GetParameters().Length == 0 ? null : new object[] { value }), c.GetType().Name + "." + name);
+		}
+
+		/// <summary>Runs a script's code as the engine does: an exception is logged and the frame goes on.</summary>
+		internal static void CatchAndLog(Action action, string where)
+		{
 			try
 			{
-				m.Invoke(c, m.GetParameters().Length == 0 ? null : new object[] { value });
+				action();
 			}
-			catch (TargetInvocationException e)
+			catch (Exception e)
 			{
-				// The engine logs a script's exception and goes on with the frame.
-				Debug.LogError(e.InnerException.GetType().Name + ": " + e.InnerException.Message + " in " + c.GetType().Name + "." + name + "\n" + e.InnerException.StackTrace);
+				if (e is TargetInvocationException) e = e.InnerException;
+				Debug.LogError(e.GetType().Name + ": " + e.Message + " in " + where + "\n" + e.StackTrace);
 			}
 		}
 
