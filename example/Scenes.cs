@@ -57,7 +57,7 @@ public static partial class Program
 		bool server = args.Length > 0 && args[0] == "server";
 		LiveScene = true;
 		Bluetooth.StartBTPeerWithPickerAndroid(server, NetConstants.GAME_VERSION);
-		Bluetooth.PlayerConnectedListener = id => Debug.Log("connected listener: player " + id);
+		Bluetooth.PlayerConnectedListener = id => Debug.Log("connected listener: this side is player " + Bluetooth.playerID);
 		Bluetooth.PlayerDisconnectedListener = id => Debug.Log("disconnected listener: player " + id);
 		Bluetooth.IncompatibleVersionListener = () => Debug.Log("incompatible version listener");
 		Bluetooth.PeerLostFocusListener = () => Debug.Log("peer lost focus listener");

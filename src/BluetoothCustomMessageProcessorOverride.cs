@@ -1,6 +1,9 @@
+using UnityEngine;
+
 /// <summary>
 /// The game's processor of Bluetooth custom messages: each message goes on to whoever listens on
-/// CustomMessageReceived; the player and focus listeners pass on to Bluetooth's listeners.
+/// CustomMessageReceived. A player's connection is logged (Bluetooth's connected listener fires once
+/// the game versions match); the disconnect and focus listeners pass on to Bluetooth's listeners.
 /// </summary>
 public class BluetoothCustomMessageProcessorOverride : iCustomMessageProcessor
 {
@@ -14,8 +17,7 @@ public class BluetoothCustomMessageProcessorOverride : iCustomMessageProcessor
 
 	public static void PlayerConnectedListener(string strPlayerID)
 	{
-		if (Bluetooth.PlayerConnectedListener != null)
-			Bluetooth.PlayerConnectedListener(strPlayerID);
+		Debug.Log("Player " + strPlayerID + " connected");
 	}
 
 	public static void PlayerDisconnectedListener(string strPlayerID)

@@ -23,6 +23,15 @@ public class NetObserver : MonoBehaviour
 		AllObservers.Add(this);
 	}
 
+	/// <summary>
+	/// A destroyed object's observer leaves the list and Bluetooth's table.
+	/// </summary>
+	private void OnDestroy()
+	{
+		AllObservers.Remove(this);
+		Bluetooth.RemoveObserver(this);
+	}
+
 	public void SetID(int iID)
 	{
 		ID = iID;

@@ -98,13 +98,12 @@ public static class BluetoothAndroid
 		}) { IsBackground = true }.Start();
 	}
 
-	/// <summary>Closes the link; the other device is told.</summary>
+	/// <summary>Closes the link; its watcher tells this device's game, and the other device is told.</summary>
 	public static void Disconnect()
 	{
 		if (m_listener != null) m_listener.Stop();
 		m_listener = null;
 		TcpClient link = m_link;
-		m_link = null;
 		if (link != null) link.Close();
 	}
 
@@ -119,7 +118,7 @@ public static class BluetoothAndroid
 		return name + "," + ((IPEndPoint)client.Client.RemoteEndPoint).Address + ":" + LinkPort;
 	}
 
-	/// <summary>Waits for the link to close; a link closed from the other side is told to the game.</summary>
+	/// <summary>Waits for the link to close, from either side, and tells the game once.</summary>
 	static void Watch(TcpClient client, string message, string device)
 	{
 		try

@@ -46,18 +46,23 @@ public class BluetoothTests : Fresh
 	}
 
 	[Fact]
-	public void DifferentVersionStopsThePeerAndSameVersionConnects()
+	public void DifferentVersionStopsThePeerAndSameVersionConnectsOnce()
 	{
 		Bluetooth peer = Peer();
-		string connected = null;
-		Bluetooth.PlayerConnectedListener = id => connected = id;
+		RecordingNetworkView view = peer.gameObject.AddComponent<RecordingNetworkView>();
+		int connected = 0;
+		Bluetooth.PlayerConnectedListener = id => connected++;
+		Logged(() => peer.gameObject.SendMessage("OnPlayerConnected", new NetworkPlayer()));
+		Assert.Equal(NetConstants.GAME_VERSION, Assert.Single(view.Sent)[0]);
+		Assert.Equal(0, connected);
 		peer.ProcessGameVersionAndroid(NetConstants.GAME_VERSION);
-		Assert.Equal(string.Empty, connected);
+		Assert.Equal(1, connected);
 		Assert.True(Bluetooth.VersionCompared);
 
 		bool incompatible = false;
 		Bluetooth.IncompatibleVersionListener = () => incompatible = true;
 		Logged(() => peer.ProcessGameVersionAndroid("0.9.0"));
+		Assert.Equal(1, connected);
 		Assert.True(incompatible);
 		Assert.False(Bluetooth.HasInstance);
 		Assert.Null(Bluetooth.PlayerConnectedListener);
@@ -141,6 +146,10 @@ public class BluetoothTests : Fresh
 		NetUtilities.extractParametersWithByteTypePrefix(ref call, new object[] { 15 });
 		Logged(() => Receive(peer, call));
 		Assert.Equal(15, robot.Damage);
+
+		Object.Destroy(robot.gameObject);
+		Assert.Empty(NetObserver.AllObservers);
+		Assert.Contains("Observers does not contain an observer with id of 2001", Logged(() => Receive(peer, call)));
 	}
 
 	[Fact]

@@ -526,6 +526,8 @@ namespace UnityEngine
 		{
 			if (go.m_bDestroyed) return;
 			foreach (Transform child in go.transform.m_listChildren.ToArray()) DestroyObject(child.gameObject);
+			foreach (Component c in go.m_listComponents.ToArray())
+				if (c is MonoBehaviour && ((MonoBehaviour)c).m_bAwoken) CallMethod(c, "OnDestroy", null);
 			foreach (Component c in go.m_listComponents) { c.m_bDestroyed = true; if (c is MonoBehaviour) ((MonoBehaviour)c).m_listRoutines.Clear(); }
 			if (go.transform.m_parent != null) go.transform.m_parent.m_listChildren.Remove(go.transform);
 			m_listRoots.Remove(go);

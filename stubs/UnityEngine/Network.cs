@@ -76,8 +76,7 @@ namespace UnityEngine
 						TcpClient client = listener.AcceptTcpClient();
 						NetworkPlayer player = new NetworkPlayer();
 						player.m_iId = ++m_iNextPlayer;
-						Link link = Open(client, player);
-						Engine.Post(() => Engine.Broadcast("OnPlayerConnected", link.m_player));
+						Open(client, player, "OnPlayerConnected", player);
 					}
 				}
 				catch (Exception) { }
@@ -95,9 +94,8 @@ namespace UnityEngine
 				{
 					TcpClient client = new TcpClient(AddressFamily.InterNetwork);
 					client.Connect(IPAddress.Parse(ip), remotePort);
-					Open(client, new NetworkPlayer());
 					peerType = NetworkPeerType.Client;
-					Engine.Post(() => Engine.Broadcast("OnConnectedToServer", null));
+					Open(client, new NetworkPlayer(), "OnConnectedToServer", null);
 				}
 				catch (Exception)
 				{
@@ -120,14 +118,15 @@ namespace UnityEngine
 			peerType = NetworkPeerType.Disconnected;
 		}
 
-		static Link Open(TcpClient client, NetworkPlayer player)
+		/// <summary>Adds the link, posts the engine's connect message, then reads what the link brings.</summary>
+		static void Open(TcpClient client, NetworkPlayer player, string message, object arg)
 		{
 			Link link = new Link();
 			link.m_client = client;
 			link.m_player = player;
 			lock (m_listLinks) m_listLinks.Add(link);
+			Engine.Post(() => Engine.Broadcast(message, arg));
 			new Thread(() => Receive(link)) { IsBackground = true }.Start();
-			return link;
 		}
 
 		static void Receive(Link link)
