@@ -22,7 +22,7 @@ public static partial class Program
 			return 2;
 		}
 		if (args[0] == "editor") return Editor(args);
-		Engine.SceneLoader = level => BuildScene(level is int ? Scenes[(int)level] : (string)level, new string[0]);
+		Engine.SceneLoader = level => BuildScene(Scenes[level], new string[0]);
 		if (!BuildScene(args[0], args.Skip(1).ToArray())) return 2;
 		Engine.Run(0.1f);
 		if (LiveScene) RunLive();

@@ -26,7 +26,7 @@ public class BluetoothTests : Fresh
 
 	static void Receive(Bluetooth peer, BluetoothMessage msg)
 	{
-		peer.SendMessage("GetAndroidUdpMessage", msg.Data);
+		peer.gameObject.SendMessage("GetAndroidUdpMessage", msg.Data);
 	}
 
 	[Fact]

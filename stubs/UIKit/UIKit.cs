@@ -12,8 +12,6 @@ public interface IUIObject
 	string name { get; }
 	Transform transform { get; }
 	GameObject gameObject { get; }
-	bool controlIsEnabled { get; set; }
-	void SetValueChangedDelegate(EZValueChangedDelegate del);
 }
 
 public interface IUIListObject : IUIObject
@@ -104,27 +102,19 @@ public class UIRadioBtn : UIControlBase
 	}
 }
 
-/// <summary>A button with numbered states; a tap moves it to the next state.</summary>
-public class UIStateToggleBtn : UIControlBase
+/// <summary>A control with numbered states and a text; the screens set its state.</summary>
+public class UIStateToggleBtn : MonoBehaviour
 {
+	public string Text { get; set; }
+
 	public int StateNum { get; private set; }
 
 	public void SetToggleState(int state) { StateNum = state; }
-
-	internal override void Click()
-	{
-		if (!controlIsEnabled) return;
-		StateNum++;
-		ValueChanged();
-	}
 }
 
 public class SpriteText : MonoBehaviour
 {
 	public string Text { get; set; }
-	public Color Color = Color.white;
-
-	public void SetColor(Color color) { Color = color; }
 }
 
 public class UIProgressBar : MonoBehaviour

@@ -32,10 +32,6 @@ namespace UnityEngine
 
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
 
-		public override bool Equals(object o) { return (o is Object) ? this == (Object)o : false; }
-
-		public override int GetHashCode() { return base.GetHashCode(); }
-
 		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
 		public static Object Instantiate(Object original)
@@ -80,8 +76,6 @@ namespace UnityEngine
 		internal bool m_bKeepOnLoad;
 		private Transform m_transform;
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -92,7 +86,6 @@ namespace UnityEngine
 		}
 
 		public Transform transform { get { return m_transform; } }
-		public GameObject gameObject { get { return this; } }
 		public int layer { get; set; }
 		public bool activeSelf { get { return m_bActiveSelf; } }
 		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
@@ -181,7 +174,6 @@ namespace UnityEngine
 
 		public T GetComponent<T>() where T : class { return m_gameObject.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return m_gameObject.GetComponent(type); }
-		public void SendMessage(string methodName, object value = null) { m_gameObject.SendMessage(methodName, value); }
 	}
 
 	public class Behaviour : Component
@@ -278,8 +270,6 @@ namespace UnityEngine
 			set { localPosition = m_parent == null ? value : value - m_parent.position; }
 		}
 
-		public Vector3 eulerAngles { get { return localEulerAngles; } set { localEulerAngles = value; } }
-
 		public Quaternion rotation
 		{
 			get { return Quaternion.Euler(localEulerAngles.x, localEulerAngles.y, localEulerAngles.z); }
@@ -323,8 +313,8 @@ namespace UnityEngine
 		/// <summary>Seconds the clock moves each frame.</summary>
 		public const float FrameTime = 0.02f;
 
-		/// <summary>Builds a scene by its index or name; set by the host.</summary>
-		public static Action<object> SceneLoader;
+		/// <summary>Builds a scene by its index; set by the host.</summary>
+		public static Action<int> SceneLoader;
 
 		/// <summary>Set once the game asked to quit.</summary>
 		public static bool QuitRequested;

@@ -1,7 +1,7 @@
 // Stand-in for the game engine's legacy network API (UnityEngine.Network and NetworkView), carried over
 // TCP on this machine's loopback address. A server listens on 127.0.0.1:port and a client connects to
 // it; the engine's messages (OnServerInitialized, OnPlayerConnected, OnConnectedToServer,
-// OnFailedToConnect, OnPlayerDisconnected, OnDisconnectedFromServer) reach every script, and an RPC
+// OnFailedToConnect, OnDisconnectedFromServer) reach every script, and an RPC
 // reaches the [RPC] method of that name on the other side's objects that carry a NetworkView. What the
 // socket threads receive is handed to the frame loop.
 using System;
@@ -16,25 +16,20 @@ namespace UnityEngine
 {
 	public enum NetworkPeerType { Disconnected, Server, Client, Connecting }
 
-	public enum RPCMode { Server, Others, All }
+	public enum RPCMode { Others }
 
 	public enum NetworkConnectionError { NoError, ConnectionFailed }
 
-	public enum NetworkDisconnection { LostConnection, Disconnected }
-
 	public struct NetworkPlayer
 	{
-		internal int m_iId;
-		public override string ToString() { return m_iId.ToString(); }
 	}
 
 	public class NetworkView : Behaviour
 	{
-		/// <summary>Calls the [RPC] method on the other side (RPCMode.Others); All also calls it here.</summary>
+		/// <summary>Calls the [RPC] method on the other side (RPCMode.Others).</summary>
 		public virtual void RPC(string name, RPCMode mode, params object[] args)
 		{
 			Network.Send(name, args);
-			if (mode == RPCMode.All) Network.Deliver(name, args);
 		}
 	}
 
@@ -43,13 +38,11 @@ namespace UnityEngine
 		class Link
 		{
 			public TcpClient m_client;
-			public NetworkPlayer m_player;
 			public bool m_bClosing;
 		}
 
 		static TcpListener m_listener;
 		static List<Link> m_listLinks = new List<Link>();
-		static int m_iNextPlayer = 1;
 
 		public static NetworkPeerType peerType { get; private set; }
 
@@ -73,10 +66,7 @@ namespace UnityEngine
 				{
 					while (true)
 					{
-						TcpClient client = listener.AcceptTcpClient();
-						NetworkPlayer player = new NetworkPlayer();
-						player.m_iId = ++m_iNextPlayer;
-						Open(client, player, "OnPlayerConnected", player);
+						Open(listener.AcceptTcpClient(), "OnPlayerConnected", new NetworkPlayer());
 					}
 				}
 				catch (Exception) { }
@@ -95,7 +85,7 @@ namespace UnityEngine
 					TcpClient client = new TcpClient(AddressFamily.InterNetwork);
 					client.Connect(IPAddress.Parse(ip), remotePort);
 					peerType = NetworkPeerType.Client;
-					Open(client, new NetworkPlayer(), "OnConnectedToServer", null);
+					Open(client, "OnConnectedToServer", null);
 				}
 				catch (Exception)
 				{
@@ -119,11 +109,10 @@ namespace UnityEngine
 		}
 
 		/// <summary>Adds the link, posts the engine's connect message, then reads what the link brings.</summary>
-		static void Open(TcpClient client, NetworkPlayer player, string message, object arg)
+		static void Open(TcpClient client, string message, object arg)
 		{
 			Link link = new Link();
 			link.m_client = client;
-			link.m_player = player;
 			lock (m_listLinks) m_listLinks.Add(link);
 			Engine.Post(() => Engine.Broadcast(message, arg));
 			new Thread(() => Receive(link)) { IsBackground = true }.Start();
@@ -145,13 +134,9 @@ namespace UnityEngine
 			catch (Exception) { }
 			if (link.m_bClosing) return;
 			lock (m_listLinks) m_listLinks.Remove(link);
-			bool server = peerType == NetworkPeerType.Server;
-			if (!server) peerType = NetworkPeerType.Disconnected;
-			Engine.Post(() =>
-			{
-				if (server) Engine.Broadcast("OnPlayerDisconnected", link.m_player);
-				else Engine.Broadcast("OnDisconnectedFromServer", NetworkDisconnection.LostConnection);
-			});
+			if (peerType == NetworkPeerType.Server) return;
+			peerType = NetworkPeerType.Disconnected;
+			Engine.Post(() => Engine.Broadcast("OnDisconnectedFromServer", null));
 		}
 
 		internal static void Send(string name, object[] args)
@@ -174,20 +159,13 @@ namespace UnityEngine
 		{
 			if (arg is string) { writer.Write((byte)0); writer.Write((string)arg); }
 			else if (arg is byte[]) { writer.Write((byte)1); writer.Write(((byte[])arg).Length); writer.Write((byte[])arg); }
-			else if (arg is int) { writer.Write((byte)2); writer.Write((int)arg); }
-			else if (arg is float) { writer.Write((byte)3); writer.Write((float)arg); }
 			else throw new ArgumentException("RPC cannot carry " + arg);
 		}
 
 		static object ReadArg(BinaryReader reader)
 		{
-			switch (reader.ReadByte())
-			{
-				case 0: return reader.ReadString();
-				case 1: return reader.ReadBytes(reader.ReadInt32());
-				case 2: return reader.ReadInt32();
-				default: return reader.ReadSingle();
-			}
+			if (reader.ReadByte() == 0) return reader.ReadString();
+			return reader.ReadBytes(reader.ReadInt32());
 		}
 
 		/// <summary>Runs the [RPC] method of this name on the scripts of the objects that carry a NetworkView.</summary>

@@ -6,15 +6,14 @@ using System.IO;
 
 namespace UnityEngine
 {
-	public enum KeyCode { None = 0, Escape = 27 }
+	public enum KeyCode { Escape = 27 }
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began }
 
 	public struct Touch
 	{
 		public Vector2 position;
 		public TouchPhase phase;
-		public int fingerId;
 	}
 
 	public static class Input
@@ -125,7 +124,6 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static int loadedLevel { get; private set; }
-		public static string loadedLevelName { get; private set; }
 
 		/// <summary>The folder of saved data: the GAME_DATA_PATH environment variable, else "prefs" here.</summary>
 		public static string persistentDataPath
@@ -139,15 +137,12 @@ namespace UnityEngine
 			Engine.QuitRequested = true;
 		}
 
-		public static void LoadLevel(int index) { Load(index); loadedLevel = index; }
-
-		public static void LoadLevel(string name) { Load(name); loadedLevelName = name; }
-
-		static void Load(object level)
+		public static void LoadLevel(int index)
 		{
-			Debug.Log("Loading level " + level);
+			Debug.Log("Loading level " + index);
 			Engine.UnloadScene();
-			if (Engine.SceneLoader != null) Engine.SceneLoader(level);
+			if (Engine.SceneLoader != null) Engine.SceneLoader(index);
+			loadedLevel = index;
 		}
 	}
 
