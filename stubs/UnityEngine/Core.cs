@@ -187,18 +187,17 @@ namespace UnityEngine
 		internal bool m_bStarted;
 		internal List<Engine.Routine> m_listRoutines = new List<Engine.Routine>();
 
-		public Coroutine StartCoroutine(IEnumerator routine)
-		{
-			Engine.Routine r = new Engine.Routine(this, null, routine, 0f);
-			m_listRoutines.Add(r);
-			r.Step();
-			return new Coroutine();
-		}
+		public Coroutine StartCoroutine(IEnumerator routine) { return StartRoutine(null, routine); }
 
 		public Coroutine StartCoroutine(string methodName)
 		{
 			MethodInfo m = Engine.FindMethod(GetType(), methodName);
-			IEnumerator routine = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new object[] { null });
+			return StartRoutine(methodName, (IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new object[] { null }));
+		}
+
+		/// <summary>Runs the routine to its first yield, then on the frame clock; a name lets StopCoroutine find it.</summary>
+		private Coroutine StartRoutine(string methodName, IEnumerator routine)
+		{
 			Engine.Routine r = new Engine.Routine(this, methodName, routine, 0f);
 			m_listRoutines.Add(r);
 			r.Step();
@@ -286,14 +285,7 @@ namespace UnityEngine
 			foreach (Transform child in m_listChildren)
 				if (child.name == name) return child;
 			// The missing prefab a placeholder stands for would hold the child asked for.
-			if (gameObject.m_bPlaceholder)
-			{
-				GameObject blank = new GameObject(name);
-				blank.m_bPlaceholder = true;
-				blank.transform.SetParent(this);
-				return blank.transform;
-			}
-			return null;
+			return gameObject.m_bPlaceholder ? Engine.Placeholder(name, this).transform : null;
 		}
 
 		public Transform FindChild(string name) { return Find(name); }

@@ -169,7 +169,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Runs the [RPC] method of this name on the scripts of the objects that carry a NetworkView.</summary>
-		internal static void Deliver(string name, object[] args)
+		static void Deliver(string name, object[] args)
 		{
 			foreach (GameObject go in Engine.AllObjects())
 			{
