@@ -166,6 +166,23 @@ public class Bluetooth : MonoBehaviour {
 	}
 	
 	//-------------------------------------------------------------------
+	private void OnDestroy()
+	{
+		// A destroyed instance's handlers leave the static events, so a new instance's run alone.
+		onBluetoothListeningStartedEvent -= onBluetoothListeningStarted;
+		onBluetoothListeningCanceledEvent -= onBluetoothListeningCanceled;
+		onBluetoothAdapterEnabledEvent -= onBluetoothAdapterEnabled;
+		onBluetoothAdapterEnableFailedEvent -= onBluetoothAdapterEnableFailed;
+		onBluetoothAdapterDisabledEvent -= onBluetoothAdapterDisabled;
+		onBluetoothConnectedToServerEvent -= onBluetoothConnectedToServer;
+		onBluetoothConnectToServerFailedEvent -= onBluetoothConnectToServerFailed;
+		onBluetoothDisconnectedFromServerEvent -= onBluetoothDisconnectedFromServer;
+		onBluetoothClientConnectedEvent -= onBluetoothClientConnected;
+		onBluetoothClientDisconnectedEvent -= onBluetoothClientDisconnected;
+		onBluetoothDevicePickedEvent -= onBluetoothDevicePicked;
+	}
+	
+	//-------------------------------------------------------------------
 	[RPC]
 	void GetAndroidUdpMessage(byte[] content)
 	{
@@ -632,15 +649,19 @@ public class Bluetooth : MonoBehaviour {
 		bool thisBool = false;
 		bool otherBool = false;
 		
-		thisBool = int.TryParse(thisSplit[0], out thisNum);
-		otherBool = int.TryParse(otherSplit[0], out otherNum);
-		
-		if(thisBool && otherBool){
-			if(thisNum == otherNum) return 0;
-			if(thisNum > otherNum) return 1;
-			return 2;
+		// The fields are compared in turn; the first that differs decides.
+		for(int i = 0; i < 3; i++){
+			thisBool = int.TryParse(thisSplit[i], out thisNum);
+			otherBool = int.TryParse(otherSplit[i], out otherNum);
+			
+			if(thisBool && otherBool){
+				if(thisNum == otherNum) continue;
+				if(thisNum > otherNum) return 1;
+				return 2;
+			}
+			return 3;
 		}
-		return 3;
+		return 0;
 	}
 	
 	//-------------------------------------------------------------------
@@ -678,6 +699,11 @@ public class Bluetooth : MonoBehaviour {
 			ProcessNetCall(ref inc_Msg);
 			break;
 		case PacketTypes.NET_DESTROY:
+			// The observer's object goes on this device too; its NetObserver leaves the table as it
+			// is destroyed.
+			int destroyID = inc_Msg.ReadInt32();
+			if(observers.ContainsKey(destroyID))
+				GameObject.Destroy(observers[destroyID].gameObject);
 			break;
 		case PacketTypes.NET_INSTANTIATION:
 			ProcessNetInstantiation(ref inc_Msg);

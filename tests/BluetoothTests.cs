@@ -115,7 +115,7 @@ public class BluetoothTests : Fresh
 	{
 		Bluetooth peer = Peer();
 		Assert.Equal(0, peer.CompareGameVersions("2.1.0"));
-		Assert.Equal(0, peer.CompareGameVersions("2.5.0"));
+		Assert.Equal(2, peer.CompareGameVersions("2.5.0"));
 		Assert.Equal(1, peer.CompareGameVersions("1.9.9"));
 		Assert.Equal(2, peer.CompareGameVersions("3.0.0"));
 		Assert.Equal(3, peer.CompareGameVersions("2.1"));
@@ -153,7 +153,7 @@ public class BluetoothTests : Fresh
 	}
 
 	[Fact]
-	public void NetInstantiationMakesTheObjectOnThisPeer()
+	public void NetInstantiationAndDestroyReachThisPeer()
 	{
 		Bluetooth peer = Peer();
 		BluetoothMessage msg = new BluetoothMessage();
@@ -164,5 +164,21 @@ public class BluetoothTests : Fresh
 		NetObserver observer = GameObject.Find("robots/opponent_2001").GetComponent<NetObserver>();
 		Assert.Equal(2001, observer.ID);
 		Assert.False(observer.IsMine);
+
+		BluetoothMessage destroy = new BluetoothMessage();
+		destroy.Write((byte)PacketTypes.NET_DESTROY);
+		destroy.Write(2001);
+		Receive(peer, destroy);
+		Assert.Null(GameObject.Find("robots/opponent_2001"));
+		Assert.Empty(NetObserver.AllObservers);
+	}
+
+	[Fact]
+	public void StartingAgainLeavesOnlyTheNewPeersHandlers()
+	{
+		Peer();
+		Bluetooth second = Peer();
+		System.Delegate handlers = (System.Delegate)typeof(Bluetooth).GetField("onBluetoothClientConnectedEvent", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+		Assert.Same(second, Assert.Single(handlers.GetInvocationList()).Target);
 	}
 }
