@@ -30,11 +30,10 @@ public class Leaderboardmanager : BaseScreen
         DummyItemC.transform.GetChild(0).GetComponent<SpriteText>().Text = GetValueText("loading_text");
         sl.AddItem(DummyItemC);            
 
-         // Only the last requested index is marked when the callback runs; an earlier pending
-         // request would mark the newer index.
+         // Each request marks its own index when its callback runs, even if a newer one is pending.
          myfacebook.LoadGarageLeaderboard(sl, type, delegate
          {                
-                 m_bIsFBLeaderboardLoaded[m_iSLIndex] = true;
+                 m_bIsFBLeaderboardLoaded[index] = true;
                  return;                
          });
     }
