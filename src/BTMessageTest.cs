@@ -23,7 +23,6 @@ public class BTMessageTest : MonoBehaviour {
 		
 		GUILayout.BeginHorizontal();
 		if(GUILayout.Button("New BT Message")) {
-			btMessage = null;
 			btMessage = new BluetoothMessage();
 		}
 		if(GUILayout.Button("Preview Data Buffer")) {

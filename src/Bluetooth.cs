@@ -234,7 +234,7 @@ public class Bluetooth : MonoBehaviour {
 		GameObject go = new GameObject("Bluetooth");
 		go.transform.position = Vector3.zero;
 		DontDestroyOnLoad(go);
-		_instance = go.AddComponent<Bluetooth>() as Bluetooth;
+		_instance = go.AddComponent<Bluetooth>();
 		
 		bConverter = new ByteConverter();
 		encoding = new UTF8Encoding();
@@ -310,7 +310,7 @@ public class Bluetooth : MonoBehaviour {
 				
 			if(isServer)
 			{
-				BluetoothAndroid.InitializeServer((ushort)Int32.Parse(AndroidUDPPort.ToString()));
+				BluetoothAndroid.InitializeServer((ushort)AndroidUDPPort);
 			}
 			else
 			{
@@ -482,7 +482,7 @@ public class Bluetooth : MonoBehaviour {
 		Debug.Log("UNITY: BT PEER DISCONNECTED with ID " + peerID);
 		disconnectedPlayerBuffer.Push(peerID);
 		// Count is clamped so extra disconnect callbacks never take it below zero.
-		connectionsCount = Mathf.Max(0, connectionsCount = connectionsCount - 1);
+		connectionsCount = Mathf.Max(0, connectionsCount - 1);
 	}
 	
 	//-------------------------------------------------------------------
@@ -803,9 +803,8 @@ public class Bluetooth : MonoBehaviour {
 	
 	//-------------------------------------------------------------------
 	public static GameObject NetInstantiate(string objectToInstantiate){					
-		GameObject go = null;
 		// Resources.Load returns null for a path that does not exist, and Instantiate then throws.
-		go = (GameObject)GameObject.Instantiate(Resources.Load(objectToInstantiate));
+		GameObject go = (GameObject)GameObject.Instantiate(Resources.Load(objectToInstantiate));
 		NetObserver obsv = go.AddComponent<NetObserver>();
 		obsv.SetID(GeneratePlayerObserverID());
 		// The spawn is sent to the peer only after the ID is set, so both sides record the same
@@ -817,8 +816,7 @@ public class Bluetooth : MonoBehaviour {
 	
 	//-------------------------------------------------------------------
 	private static GameObject NetInstantiate(string objectToInstantiate, int observerID){
-		GameObject go = null;
-		go = (GameObject)GameObject.Instantiate(Resources.Load(objectToInstantiate));
+		GameObject go = (GameObject)GameObject.Instantiate(Resources.Load(objectToInstantiate));
 		NetObserver obsv = go.AddComponent<NetObserver>();
 		obsv.SetID(observerID);
 		// The remote copy of a spawned object reuses the sender's observer ID, so net calls for
@@ -972,7 +970,7 @@ public class Bluetooth : MonoBehaviour {
 		BluetoothDevice device = new BluetoothDevice(deviceInfoString);
 		Debug.Log("onBluetoothDevicePicked(): " + device.name + " [" + device.address + "]");
 		// Port 28000 fits in a ushort, so the cast keeps its value.
-		BluetoothAndroid.Connect(device.address, (ushort)Int32.Parse(AndroidUDPPort.ToString()));
+		BluetoothAndroid.Connect(device.address, (ushort)AndroidUDPPort);
 	}
 		
 	//-------------------------------------------------------------------
@@ -1184,7 +1182,7 @@ public class Bluetooth : MonoBehaviour {
 			
 			_instance.DisconnectNetwork();
 			
-			BluetoothAndroid.InitializeServer((ushort)Int32.Parse(AndroidUDPPort.ToString()));
+			BluetoothAndroid.InitializeServer((ushort)AndroidUDPPort);
 			break;
 		
 		case BluetoothMultiplayerMode.Client:

@@ -9,7 +9,7 @@ public class InitInGameMenu : MonoBehaviour
 
         // Runs in Awake so the menu object exists before any Start method looks for it; the
         // returned instance is not kept here.
-        GameObject inGameMenu = (GameObject)Instantiate(AssetBundles.LoadResource(menuUrl), Vector3.zero, Quaternion.identity);
+        Instantiate(AssetBundles.LoadResource(menuUrl), Vector3.zero, Quaternion.identity);
 	}
 
 	void Start () 

@@ -34,7 +34,6 @@ public class Leaderboardmanager : BaseScreen
          myfacebook.LoadGarageLeaderboard(sl, type, delegate
          {                
                  m_bIsFBLeaderboardLoaded[index] = true;
-                 return;                
          });
     }
 }

@@ -39,27 +39,27 @@ public class LoadController : MonoBehaviour
 			
 				// The clone is renamed because Instantiate appends "(Clone)"; each controller then
 				// carries the plain prefab name.
-				GameObject mainController = Instantiate(AssetBundles.LoadResource("controller_prefabs/MainUIController", null, typeof(GameObject)) as GameObject) as GameObject;
+				GameObject mainController = Instantiate(AssetBundles.LoadResource("controller_prefabs/MainUIController", null, typeof(GameObject))) as GameObject;
 				mainController.name = "MainUIController";
 				break;
 
 			// added for LoadingPanel controller 
 			case CONTROLLER_TYPE.LOADING:
 							
-				GameObject loadingController = Instantiate(AssetBundles.LoadResource("controller_prefabs/LoadingPanel", null, typeof(GameObject)) as GameObject) as GameObject;
+				GameObject loadingController = Instantiate(AssetBundles.LoadResource("controller_prefabs/LoadingPanel", null, typeof(GameObject))) as GameObject;
 				loadingController.name = "LoadingPanel";
 			break;
 			// added for profile screen
 			case CONTROLLER_TYPE.PROFILE_CONTROLLER:
 			
-				GameObject profileController = Instantiate(AssetBundles.LoadResource("controller_prefabs/ProfileScreenController", null, typeof(GameObject)) as GameObject) as GameObject;
+				GameObject profileController = Instantiate(AssetBundles.LoadResource("controller_prefabs/ProfileScreenController", null, typeof(GameObject))) as GameObject;
 				profileController.name = "ProfileScreenController";
 			break;
             // Same pattern as the cases above: the loaded prefab is cloned and given its plain
             // name.
             case CONTROLLER_TYPE.INAPP_CONTROLLER:
                 
-                GameObject inAppController = Instantiate(AssetBundles.LoadResource("controller_prefabs/InAppUIController", null, typeof(GameObject)) as GameObject) as GameObject;
+                GameObject inAppController = Instantiate(AssetBundles.LoadResource("controller_prefabs/InAppUIController", null, typeof(GameObject))) as GameObject;
                 inAppController.name = "InAppUIController";
                 break;
             }

@@ -191,7 +191,7 @@ public class PartsSelectionScreen : PopupMessageScreen, IScreen
 				if (MainController.bIsFromSceneSwitch)
 				{
 					if (MainController.m_objTempCustomRobotData != null)
-						MainController.m_objCustomRobot = new CustomRobot(MainController.m_objTempCustomRobotData, "byor_arena", MainController.bIsEditRobot ? false : true, false);
+						MainController.m_objCustomRobot = new CustomRobot(MainController.m_objTempCustomRobotData, "byor_arena", !MainController.bIsEditRobot, false);
 					else	// corner case
 					{
 						MainController.m_objCustomRobot = new CustomRobot("byor_arena");
@@ -204,7 +204,7 @@ public class PartsSelectionScreen : PopupMessageScreen, IScreen
 				}
 				else
 				{
-					MainController.m_objCustomRobot = new CustomRobot(MainController.m_objCustomRobotData, "byor_arena", MainController.bIsEditRobot ? false : true, false);
+					MainController.m_objCustomRobot = new CustomRobot(MainController.m_objCustomRobotData, "byor_arena", !MainController.bIsEditRobot, false);
 				}
 			}
 			else	// creating
@@ -390,10 +390,10 @@ public class PartsSelectionScreen : PopupMessageScreen, IScreen
 
 			for (int i = 0; i < iSize; i++)
 			{		
-				GameObject objClone = (GameObject)Instantiate(AssetBundles.LoadResource("byor/menuprefabs/byor_part_container", null, typeof(GameObject)) as GameObject);
+				GameObject objClone = (GameObject)Instantiate(AssetBundles.LoadResource("byor/menuprefabs/byor_part_container", null, typeof(GameObject)));
 				objClone.name = "Container_" + i;
 				
-				RobotPartsData partData = (RobotPartsData)m_listStoreParts[i];
+				RobotPartsData partData = m_listStoreParts[i];
 				GameObject objRView = Utility.FindTransform(objClone.transform, "part_data").gameObject;
 				// The view name is "<numeric part type>_<robot name>". The buy, equip, cash, coins
 				// and close callbacks split it on '_' and take parts [0] and [1], so a robot name
@@ -508,7 +508,7 @@ public class PartsSelectionScreen : PopupMessageScreen, IScreen
 				// type, in the same order. Containers are found as "Container_i" and indexed
 				// against the freshly fetched list, so a list that gets shorter would run past its
 				// end.
-				RobotPartsData partData = (RobotPartsData)m_listStoreParts[i];
+				RobotPartsData partData = m_listStoreParts[i];
 				Transform container = Utility.FindTransform(m_objPartsScroll.transform, "Container_" + i);
 				GameObject objRView = Utility.FindTransform(container, (int)ePartType + "_" + partData.RobotName).gameObject;
 				UpdateContainerData(objRView, partData);
@@ -714,7 +714,7 @@ public class PartsSelectionScreen : PopupMessageScreen, IScreen
 			// LastClickedControl is the button, and its parent's parent is the "<type>_<name>"
 			// part view built in CreatePartsScrollList.
 			string[] strSplt = objPart.transform.parent.parent.name.Split('_');
-			eBodyPartType ePartType = (eBodyPartType)((int)Enum.Parse(typeof(eBodyPartType), strSplt[0]));
+			eBodyPartType ePartType = (eBodyPartType)Enum.Parse(typeof(eBodyPartType), strSplt[0]);
 			string strRobotName = strSplt[1];
 			RobotPartsData partData = RobotParts.Instance.GetPartInfo(strRobotName, MainController.m_eSelectedTier, ePartType);
 			
@@ -848,7 +848,7 @@ public class PartsSelectionScreen : PopupMessageScreen, IScreen
 		if (objPart != null)
 		{
 			string[] strSplt = objPart.transform.parent.parent.name.Split('_');
-			eBodyPartType ePartType = (eBodyPartType)((int)Enum.Parse(typeof(eBodyPartType), strSplt[0]));
+			eBodyPartType ePartType = (eBodyPartType)Enum.Parse(typeof(eBodyPartType), strSplt[0]);
 			RobotPartsData partData = RobotParts.Instance.GetPartInfo(strSplt[1], MainController.m_eSelectedTier, ePartType);
 
 			string strOldRobotPartName = MainController.m_objCustomRobotData.CustomRobotPartInfo[(int)ePartType];
@@ -885,7 +885,7 @@ public class PartsSelectionScreen : PopupMessageScreen, IScreen
 
 		IUIObject objLastPart = m_objPartsScroll.LastClickedControl;
 		string[] strSplt = objLastPart.transform.parent.parent.name.Split('_');
-		eBodyPartType ePartType = (eBodyPartType)((int)Enum.Parse(typeof(eBodyPartType), strSplt[0]));
+		eBodyPartType ePartType = (eBodyPartType)Enum.Parse(typeof(eBodyPartType), strSplt[0]);
 		RobotPartsData partData = RobotParts.Instance.GetPartInfo(strSplt[1], MainController.m_eSelectedTier, ePartType);
 		UpdateContainerData(objLastPart.transform.parent.parent.gameObject, partData);
 	}
@@ -1014,7 +1014,7 @@ public class PartsSelectionScreen : PopupMessageScreen, IScreen
 				if (MainController.m_objCustomRobot != null)
 				{
 					string[] strSplt = obj.name.Split('_');
-					eBodyPartType ePartType = (eBodyPartType)((int)Enum.Parse(typeof(eBodyPartType), strSplt[0]));
+					eBodyPartType ePartType = (eBodyPartType)Enum.Parse(typeof(eBodyPartType), strSplt[0]);
 					string strRobotName = strSplt[1];
 					UpdateHPS(strRobotName, ePartType);
 
@@ -1081,7 +1081,7 @@ public class PartsSelectionScreen : PopupMessageScreen, IScreen
 		if (objPart != null)
 		{
 			string[] strSplt = objPart.transform.parent.parent.name.Split('_');
-			eBodyPartType ePartType = (eBodyPartType)((int)Enum.Parse(typeof(eBodyPartType), strSplt[0]));
+			eBodyPartType ePartType = (eBodyPartType)Enum.Parse(typeof(eBodyPartType), strSplt[0]);
 			string partName = strSplt[1];
 			RobotPartsData partData = RobotParts.Instance.GetPartInfo(partName, MainController.m_eSelectedTier, ePartType);
 			
@@ -1159,7 +1159,7 @@ public class PartsSelectionScreen : PopupMessageScreen, IScreen
 		if (objPart != null)
 		{
 			string[] strSplt = objPart.transform.parent.parent.name.Split('_');
-			eBodyPartType ePartType = (eBodyPartType)((int)Enum.Parse(typeof(eBodyPartType), strSplt[0]));
+			eBodyPartType ePartType = (eBodyPartType)Enum.Parse(typeof(eBodyPartType), strSplt[0]);
 			string partName = strSplt[1];
 			RobotPartsData partData = RobotParts.Instance.GetPartInfo(partName, MainController.m_eSelectedTier, ePartType);
 			

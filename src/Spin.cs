@@ -17,7 +17,7 @@ public class Spin : MonoBehaviour {
 			pos = Input.GetTouch(0).position;
 		}
 		// Scaling by deltaTime gives 60 degrees per second on each axis, whatever the frame rate.
-		transform.GetComponent<Transform>().Rotate(Time.deltaTime*60, Time.deltaTime*60, Time.deltaTime*60);
+		transform.Rotate(Time.deltaTime*60, Time.deltaTime*60, Time.deltaTime*60);
 	}
 	void OnGUI(){
 		if(t!=null){
