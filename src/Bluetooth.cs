@@ -463,10 +463,10 @@ public class Bluetooth : MonoBehaviour {
 	//-------------------------------------------------------------------
 	private void SendGameVersion()
 	{
-		BluetoothMessage inc_Msg = new BluetoothMessage();
-		inc_Msg.Write((byte)PacketTypes.GAME_VERSION);
-		inc_Msg.Write(GameVersion);
-		AndroidSendUdpData(inc_Msg.Data);
+		BluetoothMessage out_Msg = new BluetoothMessage();
+		out_Msg.Write((byte)PacketTypes.GAME_VERSION);
+		out_Msg.Write(GameVersion);
+		AndroidSendUdpData(out_Msg.Data);
 	}
 	
 	//-------------------------------------------------------------------
@@ -492,11 +492,11 @@ public class Bluetooth : MonoBehaviour {
 	
 	//-------------------------------------------------------------------
 	public static void SendCustomPacket(CustomPacket type, bool buffered, NetDeliveryMethod sendMethod, params object[] parameters){
-		BluetoothMessage inc_Msg = new BluetoothMessage();
-		inc_Msg.Write((byte)PacketTypes.CUSTOM_PACKET);
-		inc_Msg.Write((byte)type);
+		BluetoothMessage out_Msg = new BluetoothMessage();
+		out_Msg.Write((byte)PacketTypes.CUSTOM_PACKET);
+		out_Msg.Write((byte)type);
 		
-		NetUtilities.extractParametersWithByteTypePrefix(ref inc_Msg, parameters);
+		NetUtilities.extractParametersWithByteTypePrefix(ref out_Msg, parameters);
 		
 		BTSendType sendType = BTSendType.UNRELIABLE;
 		
@@ -516,7 +516,7 @@ public class Bluetooth : MonoBehaviour {
 				break;
 		}
 		
-		SendBTData(inc_Msg.Data, sendType);
+		SendBTData(out_Msg.Data, sendType);
 	}
 	
 	//-------------------------------------------------------------------
@@ -611,21 +611,21 @@ public class Bluetooth : MonoBehaviour {
 		// The host keeps ID 1 and tells the other peer to use 2 through an ASSIGN_ID message,
 		// which ProcessReceivePlayerID applies.
 		playerID = 1;
-		int senderID = 2;
+		int clientID = 2;
 		
-		BluetoothMessage inc_Msg = new BluetoothMessage();
-		inc_Msg.Write((byte)PacketTypes.ASSIGN_ID);
-		inc_Msg.Write(senderID);
+		BluetoothMessage out_Msg = new BluetoothMessage();
+		out_Msg.Write((byte)PacketTypes.ASSIGN_ID);
+		out_Msg.Write(clientID);
 		
-		SendBTData(inc_Msg.Data, BTSendType.RELIABLE);
+		SendBTData(out_Msg.Data, BTSendType.RELIABLE);
 	}
 	
 	//-------------------------------------------------------------------
 	public static void SendNetDestroy(int observerID){
-		BluetoothMessage inc_Msg = new BluetoothMessage();
-		inc_Msg.Write((byte)PacketTypes.NET_DESTROY);
-		inc_Msg.Write(observerID);
-		SendBTData(inc_Msg.Data, BTSendType.RELIABLE);
+		BluetoothMessage out_Msg = new BluetoothMessage();
+		out_Msg.Write((byte)PacketTypes.NET_DESTROY);
+		out_Msg.Write(observerID);
+		SendBTData(out_Msg.Data, BTSendType.RELIABLE);
 	}
 	
 	//-------------------------------------------------------------------
@@ -712,14 +712,14 @@ public class Bluetooth : MonoBehaviour {
 			ProcessGameVersion(ref inc_Msg);
 			break;
 		case PacketTypes.PING:
-			BluetoothMessage inc_Pong = new BluetoothMessage();
-			inc_Pong.Write((byte)PacketTypes.PONG);
+			BluetoothMessage out_Pong = new BluetoothMessage();
+			out_Pong.Write((byte)PacketTypes.PONG);
 			// The pong carries the echoed sender timestamp first, then this peer's Time.time. The
 			// PONG branch reads the two floats in that order, so swapping these writes would swap
 			// ping and remote time.
-			inc_Pong.Write(inc_Msg.ReadFloat());
-			inc_Pong.Write(Time.time);
-			SendBTData(inc_Pong.Data, BTSendType.UNRELIABLE);
+			out_Pong.Write(inc_Msg.ReadFloat());
+			out_Pong.Write(Time.time);
+			SendBTData(out_Pong.Data, BTSendType.UNRELIABLE);
 			break;
 		case PacketTypes.PONG:
 			// Round trip is now minus the sender's own timestamp echoed back by the peer. Half of
@@ -768,14 +768,14 @@ public class Bluetooth : MonoBehaviour {
 	
 	//-------------------------------------------------------------------
 	public static void SendNetCall(int netID, string method, params object[] parameters){
-		BluetoothMessage inc_Msg = new BluetoothMessage();
-		inc_Msg.Write((byte)PacketTypes.NET_CALL);
-		inc_Msg.Write(netID);
-		inc_Msg.Write(method);
+		BluetoothMessage out_Msg = new BluetoothMessage();
+		out_Msg.Write((byte)PacketTypes.NET_CALL);
+		out_Msg.Write(netID);
+		out_Msg.Write(method);
 		
-		NetUtilities.extractParametersWithByteTypePrefix(ref inc_Msg, parameters);
+		NetUtilities.extractParametersWithByteTypePrefix(ref out_Msg, parameters);
 		
-		SendBTData(inc_Msg.Data, BTSendType.RELIABLE);
+		SendBTData(out_Msg.Data, BTSendType.RELIABLE);
 	}
 	
 	//-------------------------------------------------------------------
@@ -827,12 +827,12 @@ public class Bluetooth : MonoBehaviour {
 	}
 	
 	//-------------------------------------------------------------------
-	private static void SendNetInstantiation(string objectToInsantiate, int observerID){
-		BluetoothMessage inc_Msg = new BluetoothMessage();
-		inc_Msg.Write((byte)PacketTypes.NET_INSTANTIATION);
-		inc_Msg.Write(objectToInsantiate);
-		inc_Msg.Write(observerID);
-		SendBTData(inc_Msg.Data, BTSendType.RELIABLE);
+	private static void SendNetInstantiation(string objectToInstantiate, int observerID){
+		BluetoothMessage out_Msg = new BluetoothMessage();
+		out_Msg.Write((byte)PacketTypes.NET_INSTANTIATION);
+		out_Msg.Write(objectToInstantiate);
+		out_Msg.Write(observerID);
+		SendBTData(out_Msg.Data, BTSendType.RELIABLE);
 	}
 	
 	//-------------------------------------------------------------------

@@ -26,9 +26,9 @@ public class Leaderboardmanager : BaseScreen
         m_iSLIndex = index;
         sl.ClearList(true);
         // Placeholder row so the list is not empty while the service answers.
-        GameObject DummyItemC = (GameObject)Instantiate(AssetBundles.LoadResource("menuprefabs/Social/score_loading_indicator"));
-        DummyItemC.transform.GetChild(0).GetComponent<SpriteText>().Text = GetValueText("loading_text");
-        sl.AddItem(DummyItemC);            
+        GameObject loadingItem = (GameObject)Instantiate(AssetBundles.LoadResource("menuprefabs/Social/score_loading_indicator"));
+        loadingItem.transform.GetChild(0).GetComponent<SpriteText>().Text = GetValueText("loading_text");
+        sl.AddItem(loadingItem);            
 
          // Each request marks its own index when its callback runs, even if a newer one is pending.
          myfacebook.LoadGarageLeaderboard(sl, type, delegate

@@ -68,24 +68,24 @@ public partial class NewTierSelectionScreen : PopupMessageScreen, IScreen
         m_LM.gameObject.SetActive(false);
     }
 
-    public int GetMaxFightCountInLadder(int aT)
+    public int GetMaxFightCountInLadder(int tier)
     {
         // Returns 0 while the ladder data has not been loaded, so callers can ask before the
         // screen is set up.
         if(null == m_objLadderDataHandler)
             return 0;
 
-        return m_objLadderDataHandler[aT].GetMaxLadderFights();
+        return m_objLadderDataHandler[tier].GetMaxLadderFights();
     }
 
-    public int GetProgressionInLadder(int aT)
+    public int GetProgressionInLadder(int tier)
     {
         if(null == m_objLadderDataHandler)
             return 0;
 
         // Same one-based adjustment as the ladder progress bar, so a ladder on its first fight
         // reports 0. A missing handler also reports 0, the same as no progress.
-        return m_objLadderDataHandler[aT].GetLadderFightNo() - 1;
+        return m_objLadderDataHandler[tier].GetLadderFightNo() - 1;
     }
 
     void Tutorial_ModeSelection()
@@ -536,8 +536,8 @@ public partial class NewTierSelectionScreen : PopupMessageScreen, IScreen
         {
             // With all tournament fights done, the screen opens on the tier of the player's robot
             // rather than a tournament tier.
-            int playerRobotKart = RobotsNameInfoInAllTiers.Instance.GetTierofGivenRobot(SecureData.UserData.Instance.PlayerRobotName);
-            m_eCurrentlySelectedTier = playerRobotKart;
+            int playerRobotTier = RobotsNameInfoInAllTiers.Instance.GetTierofGivenRobot(SecureData.UserData.Instance.PlayerRobotName);
+            m_eCurrentlySelectedTier = playerRobotTier;
         }
         else
         {
@@ -547,12 +547,12 @@ public partial class NewTierSelectionScreen : PopupMessageScreen, IScreen
 
     private void AlgoGameModeSelection()
     {
-            int playerRobotKart = RobotsNameInfoInAllTiers.Instance.GetTierofGivenRobot(SecureData.UserData.Instance.PlayerRobotName);
+            int playerRobotTier = RobotsNameInfoInAllTiers.Instance.GetTierofGivenRobot(SecureData.UserData.Instance.PlayerRobotName);
             if (true == Tournament.Instance.IsAllTournamentFightComplete)
             {
                 // A ladder is offered only in the tier the player's robot belongs to, and only
                 // while that ladder is unfinished. Otherwise the mode falls back to free sparring.
-                if (true == Ladder.IsLadderCompleted(m_eCurrentlySelectedTier) || playerRobotKart != m_eCurrentlySelectedTier)
+                if (true == Ladder.IsLadderCompleted(m_eCurrentlySelectedTier) || playerRobotTier != m_eCurrentlySelectedTier)
                 {
                     m_eCurrentSelectedMode = eGameModes.FREESPARRING;
                 }
@@ -565,7 +565,7 @@ public partial class NewTierSelectionScreen : PopupMessageScreen, IScreen
             {
                 if (m_eCurrentlySelectedTier < Tournament.Instance.CurrentProgressedTier)
                 {
-                    if (true == Ladder.IsLadderCompleted(m_eCurrentlySelectedTier) || playerRobotKart != m_eCurrentlySelectedTier)
+                    if (true == Ladder.IsLadderCompleted(m_eCurrentlySelectedTier) || playerRobotTier != m_eCurrentlySelectedTier)
                     {
                         m_eCurrentSelectedMode = eGameModes.FREESPARRING;
                     }
@@ -576,7 +576,7 @@ public partial class NewTierSelectionScreen : PopupMessageScreen, IScreen
                 }
                 else
                 {
-                    if (playerRobotKart != m_eCurrentlySelectedTier)
+                    if (playerRobotTier != m_eCurrentlySelectedTier)
                     {
                         //The greenhorn scenario
                         m_eCurrentSelectedMode = eGameModes.FREESPARRING;
@@ -592,9 +592,9 @@ public partial class NewTierSelectionScreen : PopupMessageScreen, IScreen
             }
     }
 
-    public string GetArenaName(eGameModes aM)
+    public string GetArenaName(eGameModes mode)
     {
-        if (aM == eGameModes.LADDER)
+        if (mode == eGameModes.LADDER)
         {
             // Any mode other than ladder, tournament included, takes the arena from the
             // free-sparring data for the selected tier.

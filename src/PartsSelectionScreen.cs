@@ -47,7 +47,7 @@ public class PartsSelectionScreen : PopupMessageScreen, IScreen
 
 	public APS CurrentHPS;
 	private APS ProjectedHPS;
-	private APS DIffAPS;
+	private APS DiffAPS;
 
 	public CustomRobotHPS m_objRobotHPS;
 	private List<RobotPartsData> m_listStoreParts = null;
@@ -1315,10 +1315,10 @@ public class PartsSelectionScreen : PopupMessageScreen, IScreen
 			// In edit mode the stored robot stats can differ from the sum of its parts. The gap is
 			// kept and added to every display. For example, stored (10,10,10) against a part sum
 			// of (8,9,10) gives a difference of (2,1,0), so the current display shows (10,10,10).
-			DIffAPS = objPlayerRobotInfo.MyAPS - CurrentHPS;
+			DiffAPS = objPlayerRobotInfo.MyAPS - CurrentHPS;
 		}
 		else
-			DIffAPS = new APS(0, 0, 0);
+			DiffAPS = new APS(0, 0, 0);
 	}
 
 	private void UpdateHPS(string robotName, eBodyPartType ePartType)
@@ -1334,14 +1334,14 @@ public class PartsSelectionScreen : PopupMessageScreen, IScreen
 
 	private void ShowCurrentHPS()
 	{
-		m_objMainControllerHandle.ShowCurrentAPS(CurrentHPS + DIffAPS);
+		m_objMainControllerHandle.ShowCurrentAPS(CurrentHPS + DiffAPS);
 	}
 
 	private void ShowProjectedHPS()
 	{
 		// Both sides carry the same offset, so the shown difference between current and projected
 		// equals the raw part change.
-		m_objMainControllerHandle.ShowProjectedAPS(CurrentHPS + DIffAPS, ProjectedHPS + DIffAPS);
+		m_objMainControllerHandle.ShowProjectedAPS(CurrentHPS + DiffAPS, ProjectedHPS + DiffAPS);
 	}
 
 	/// <summary>
